@@ -335,6 +335,62 @@ public class CardsScene : PanelListener {
 		postInit = true;
 	}
 
+	/// <summary>
+	/// Runs the round: the clock, the cards' turning, and taps. A tap turns a face-down card; a
+	/// second card equal to the first removes both, a different one shows for a second and both
+	/// turn back. While autoFlip runs the cards stay as they are, then every card left turns down.
+	/// </summary>
+	void Update () {
+		if (postInit) {
+			panel.SetTime (Player.player.questSettings.time);
+			panel.UpdateLabels ("pairsleft", cards.Count / 2, Player.player.questSettings.defaultCount);
+			postInit = false;
+		}
+		if (cards.Count > 0) {
+			UpdateTime ();
+		}
+		if (autoFlip > 0f) {
+			autoFlip -= Time.deltaTime;
+			if (autoFlip <= 0f) {
+				foreach (var card in cards) {
+					card.flip = true;
+				}
+			}
+		}
+		foreach (var card in cards.ToArray ()) {
+			UpdateCard (card);
+			// A removed pair goes once it has flown to the centre.
+			if (card.removed && card.t == 0f && card.obj.transform.position.magnitude <= 0.1f) {
+				RemoveCard (card.obj);
+			}
+		}
+		if (!touchStarted && Input.GetMouseButton (0) && !Player.player.pause) {
+			touchStarted = true;
+			touchPosWorld = cam.ScreenToWorldPoint (Input.mousePosition);
+			RaycastHit2D hit = Physics2D.Raycast (touchPosWorld, Vector2.zero);
+			if (hit != null && hit.collider != null && autoFlip <= 0f) {
+				var card = FindCard (hit.collider.gameObject);
+				if (card != null && card.flip && !card.removed) {
+					card.flip = false;
+					if (firstFlip == null) {
+						firstFlip = card;
+					} else {
+						if (firstFlip.id == card.id) {
+							firstFlip.removed = true;
+							card.removed = true;
+						} else {
+							autoFlip = 1f;
+						}
+						firstFlip = null;
+					}
+				}
+			}
+		}
+		if (touchStarted && !Input.GetMouseButton (0)) {
+			touchStarted = false;
+		}
+	}
+
 	private void CopyTransform(int cardId, Vector3 pos) {
 		cards[cardId].obj.transform.position = pos;
 	}

@@ -120,7 +120,7 @@ public class Location : UIElement {
 
         canExplore = true;
         DataTypes.Scenes sc = null;
-        foreach (var scene in Data.scenes) {
+        foreach (DataTypes.Scenes scene in Data.scenes) {
             if (scene.uid == locationID) {
                 sc = scene;
                 break;
@@ -141,7 +141,7 @@ public class Location : UIElement {
             locationBg.sprite = Sprite.Create(source, new Rect(0.0f, 0.0f, source.width, source.height), new Vector2());
         }
         
-        var progressL = Player.player.GetProgress(locationID.ToString());
+        float progressL = Player.player.GetProgress(locationID.ToString());
         var difficultyID = 0;
         // Every 10 progress points selects the next difficulty row, clamped to the last row; for
         // example progress 37 gives row 3.
@@ -303,7 +303,7 @@ public class Location : UIElement {
     /// none.
     /// </summary>
     private string HaveEnergyItem() {
-        foreach (var item in Data.store) {
+        foreach (DataTypes.Store item in Data.store) {
             if (item.type == 5) {
                 if (Player.player.GetItemCount(item.id) > 0) {
                     return item.id;
@@ -358,7 +358,7 @@ public class Location : UIElement {
             mapInterface.InitWindow("gui_iteminfo", delegate {
                 Iteminfo.wnd.Show(energyitem, true, delegate {
                     if (Player.player.GetItemCount(energyitem) > 0) {
-                        foreach (var item in Data.items) {
+                        foreach (DataTypes.Items item in Data.items) {
                             if (item.id == energyitem) {
                                 // The item's _params string is parsed as the amount of energy to
                                 // add, and it throws if it is not an integer.
@@ -379,7 +379,7 @@ public class Location : UIElement {
                     }
                 }, delegate { 
                     if (Player.player.GetItemCount(energyitem) > 0) {
-                        foreach (var item in Data.items) {
+                        foreach (DataTypes.Items item in Data.items) {
                             if (item.id == energyitem) {
                                 Player.player.energy += int.Parse(item._params);
                                 Player.player.AddAchievementProgress("useenergy", 1);

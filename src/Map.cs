@@ -412,8 +412,41 @@ public class Map : MonoBehaviour
 		return null;
 	}
 
+	/// <summary>
+	/// Puts a quest character on the map once per name. It walks the path from a random node; on a
+	/// map with no path it stands on a node of its own, in a row below the centre.
+	/// </summary>
 	public Character AddCharacter(Sprite spr,string name,string quest,Sprite shadow,float defaultScale=0.7f,bool fbFriend=false){
-		return null;
+		var ch = FindCharacter (name);
+		if (ch != null)
+			return ch;
+		ch = new Character ();
+		ch.fbFriend = fbFriend;
+		ch.quest = quest;
+		ch.speed = 1f;
+		ch.icon = new GameObject (name);
+		ch.icon.AddComponent<SpriteRenderer> ().sprite = spr;
+		ch.icon.transform.localScale *= defaultScale;
+		ch.icon.AddComponent<BoxCollider2D> ();
+		ch.shadow = new GameObject (name + "_shadow");
+		ch.shadow.AddComponent<SpriteRenderer> ().sprite = shadow;
+		ch.shadow.transform.localScale *= defaultScale;
+		if (nodes.Count > 0) {
+			ch.current = nodes [UnityEngine.Random.Range (0, nodes.Count)];
+		} else {
+			ch.current = new MapNode ();
+			ch.current.self = new GameObject ("node_" + name);
+			ch.current.self.transform.SetParent (transform);
+			ch.current.self.transform.position = transform.position + new Vector3 (characters.Count * 1.5f, -2f);
+			ch.current.next = new List<MapNode> ();
+			ch.current.next.Add (ch.current);
+		}
+		ch.next = ch.current.next.Count > 0 ? ch.current.next [UnityEngine.Random.Range (0, ch.current.next.Count)] : ch.current;
+		ch.icon.transform.position = ch.current.self.transform.position;
+		ch.shadow.transform.position = ch.icon.transform.position;
+		ch.icon.transform.SetParent (map.transform);
+		characters.Add (ch);
+		return ch;
 	}
 	void UpdateCharacters()
 	{
@@ -1247,7 +1280,7 @@ public class Map : MonoBehaviour
 									// Range 37 gives 37 % 5 + 2 = track4.
 									string scene="track"+((UnityEngine.Random.Range(0,100)%5)+2);
 									Player.player.StartNewQuestFromLocation(sc.uid);
-									loader.ChangeScene ("ho"+sc.uid,scene,"",null,null);
+									loader.ChangeScene ("ho"+sc.uid,scene,"");
 									AudioManager.Sfx("build");
 									break;
 								}

@@ -299,6 +299,25 @@ public class MapInterface : UIElement {
         return pos;
     }
 
+    /// <summary>
+    /// Puts the set's name and its item pictures into the collection popup; pos is where the
+    /// picture of uid stands.
+    /// </summary>
+    void FillCollectionImages (string header, string[] items, string uid, out Vector3 pos) {
+        pos = new Vector3 (0, 0);
+        collection.transform.Find ("header").GetComponent<Text> ().text = LocalizedString.Localize (header);
+        for (int i = 0; i < items.Length; i++) {
+            Image slot = collection.transform.Find ("item" + (i + 1)).GetComponent<Image> ();
+            Texture2D tex = Resources.Load ("items/" + items [i]) as Texture2D;
+            if (tex != null) {
+                slot.sprite = Sprite.Create (tex, new Rect (0, 0, tex.width, tex.height), new Vector2 ());
+            }
+            if (items [i] == uid) {
+                pos = slot.transform.position;
+            }
+        }
+    }
+
     void FacebookConnect () {
 
     }

@@ -36,10 +36,10 @@ public class MessageBox : UIElement
 
     /// <summary>
     /// Slides the box in from above. An empty button2 shows only the centred button; otherwise OK
-    /// and cancel show. Each button gets OK first, then its own callback, and fnc2 also runs from
+    /// and cancel show. Each button gets OK first, then its own callback, and isLeft also runs from
     /// the close button.
     /// </summary>
-    public void Show(string header, string text, string button1 = "msgboxok", string button2 = "", UnityEngine.Events.UnityAction fnc1 = null, UnityEngine.Events.UnityAction fnc2 = null, bool theCanClose = true)
+    public void Show(string header, string text, string button1 = "msgboxok", string button2 = "", UnityEngine.Events.UnityAction isRight = null, UnityEngine.Events.UnityAction isLeft = null, bool theCanClose = true)
     {
         AudioManager.Sfx("popup");
 
@@ -48,7 +48,7 @@ public class MessageBox : UIElement
         // Listeners are cleared on every Show so callbacks from earlier calls do not pile up.
         btnclose.GetComponent<Button>().onClick.RemoveAllListeners();
         btnclose.GetComponent<Button>().onClick.AddListener(OK);
-        if (fnc2 != null) btnclose.GetComponent<Button>().onClick.AddListener(fnc2);
+        if (isLeft != null) btnclose.GetComponent<Button>().onClick.AddListener(isLeft);
 
         transform.position = topPosition;
         t = 0;
@@ -68,7 +68,7 @@ public class MessageBox : UIElement
             btnokcenter.SetActive(true);
             btnokcenter.GetComponent<Button>().onClick.RemoveAllListeners();
             btnokcenter.GetComponent<Button>().onClick.AddListener(OK);
-            if (fnc1 != null) btnokcenter.GetComponent<Button>().onClick.AddListener(fnc1);
+            if (isRight != null) btnokcenter.GetComponent<Button>().onClick.AddListener(isRight);
             btnok.SetActive(false);
             btncancel.SetActive(false);
         }
@@ -79,10 +79,10 @@ public class MessageBox : UIElement
             btncancel.SetActive(true);
             btnok.GetComponent<Button>().onClick.RemoveAllListeners();
             btnok.GetComponent<Button>().onClick.AddListener(OK);
-            if (fnc1 != null) btnok.GetComponent<Button>().onClick.AddListener(fnc1);
+            if (isRight != null) btnok.GetComponent<Button>().onClick.AddListener(isRight);
             btncancel.GetComponent<Button>().onClick.RemoveAllListeners();
             btncancel.GetComponent<Button>().onClick.AddListener(OK);
-            if (fnc2 != null) btncancel.GetComponent<Button>().onClick.AddListener(fnc2);
+            if (isLeft != null) btncancel.GetComponent<Button>().onClick.AddListener(isLeft);
         }
     }
     /// <summary>

@@ -6,15 +6,6 @@ namespace DataTypes {
 				public partial class SheetLang : IEnumerable
 					{
 						/// <summary>
-						/// Every row lives in this one array, and its order is part of the
-						/// contract. The named shortcuts below return fixed positions 0 through
-						/// 391. Reordering, inserting or removing a row changes what those
-						/// shortcuts return, and no exception is thrown. An array shorter than 392
-						/// rows makes the later shortcuts throw IndexOutOfRangeException.
-						/// </summary>
-						private Lang[] _rows;
-						
-						/// <summary>
 						/// The enumerator is built over this table rather than over a copy of the
 						/// rows, so it sees whatever the array holds when iteration runs.
 						/// </summary>

@@ -5,17 +5,6 @@ namespace DataTypes
     public partial class SheetLang: IEnumerable
     {
         /// <summary>
-        /// Backing array for every named row in this part of the table; each property below returns
-        /// one fixed element of it. While the field is still null, any property throws
-        /// NullReferenceException. The indices used here run from 392 to 802 with no gaps, so the
-        /// array needs at least 803 elements (Length 803 covers index 802). A shorter array makes
-        /// the later properties throw IndexOutOfRangeException while the earlier ones still work.
-        /// Every getter reads the field at call time. If a new array is assigned, all properties
-        /// return rows from it from then on, and nothing needs to be re-fetched.
-        /// </summary>
-        private Lang[] _rows = null;
-
-        /// <summary>
         /// Each property maps a name to a hard-coded position in _rows, with no check of what the
         /// row holds. If the order of rows in the array changes and these indices are not updated
         /// to match, every property silently returns another entry's text rather than failing.

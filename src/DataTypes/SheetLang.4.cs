@@ -1,17 +1,6 @@
 using System.Collections;
 namespace DataTypes {
 	public partial class SheetLang: IEnumerable {
-		/// <summary>
-		/// Row store behind every accessor in this part of the class. Each getter indexes it
-		/// directly with a fixed position and checks nothing. If _rows is null, any read throws
-		/// NullReferenceException. If the array holds fewer than 1188 entries, reading tilesleft
-		/// (index 1187) throws IndexOutOfRangeException. A getter returns whatever the slot holds
-		/// at the moment of the call, so a slot that was never assigned comes back as its default,
-		/// and reassigning _rows changes what every later read returns. The class implements the
-		/// non-generic IEnumerable, so a foreach over it yields elements typed object that must be
-		/// cast.
-		/// </summary>
-		private Lang[] _rows;
 
 		/// <summary>
 		/// The fixed index is the only link between a name and its text. Positions here run from

@@ -7,11 +7,6 @@ namespace DataTypes
 	/// </summary>
 	public partial class SheetLang : IEnumerable
 	{		
-		/// <summary>
-		/// Array of Lang type
-		/// </summary>
-		private Lang[] _rows;
-
         //
         // accessor after index
         ///

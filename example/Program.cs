@@ -1,0 +1,262 @@
+// The start of the program. It plays Unity's part and no more: it makes the scenes and prefabs
+// that are assets in Unity (blank placeholders, made from the project's own data where the code
+// walks them), runs frames at a fixed step, and reads commands on standard input in place of the
+// screen, mouse and keyboard:
+//   wait SECONDS | click PATH | tap PATH | type PATH TEXT | set PATH VALUE | show [PATH] | quit
+using System;
+using System.Globalization;
+using System.Linq;
+using System.Text;
+using UnityEngine;
+using UnityEngine.UI;
+
+static class Host
+{
+    const float Step = 1f / 30f;
+    static readonly string[] Effects = { "btn", "build", "buy", "clock", "fail", "found", "loot", "one", "pageturn", "perfect", "popup", "wildcard" };
+
+    static void Main()
+    {
+        Console.OutputEncoding = Encoding.UTF8;
+        RegisterScenes();
+        RegisterResources();
+        Engine.LoadScene("boot");
+        Engine.Step(0);
+        string line;
+        while (!Engine.QuitRequested && (line = Console.ReadLine()) != null)
+        {
+            line = line.Trim();
+            if (line.Length == 0 || line.StartsWith("#")) continue;
+            Console.WriteLine("> " + line);
+            if (line == "quit") break;
+            Run(line);
+        }
+    }
+
+    static void Run(string line)
+    {
+        var parts = line.Split(' ', 2);
+        string arg = parts.Length > 1 ? parts[1].Trim() : "";
+        switch (parts[0])
+        {
+            case "wait":
+                float seconds = float.Parse(arg, CultureInfo.InvariantCulture);
+                for (float t = 0; t < seconds - 1e-4f && !Engine.QuitRequested; t += Step) Engine.Step(Step);
+                break;
+            case "click":
+                var button = Locate(arg)?.GetComponentsInChildren<Button>(true).FirstOrDefault(b => b.gameObject == Locate(arg));
+                if (button == null || !button.IsInteractable()) Console.WriteLine("no active button at " + arg);
+                else button.onClick.Invoke();
+                Engine.Step(Step);
+                break;
+            case "tap":
+                Tap(arg);
+                break;
+            case "type":
+                var typeArgs = arg.Split(' ', 2);
+                var field = Locate(typeArgs[0]);
+                if (field == null) { Console.WriteLine("nothing at " + typeArgs[0]); break; }
+                var input = field.GetComponent<InputField>();
+                input.text = typeArgs.Length > 1 ? typeArgs[1] : "";
+                input.onEndEdit.Invoke(input.text);
+                Engine.Step(Step);
+                break;
+            case "set":
+                var setArgs = arg.Split(' ', 2);
+                var control = Locate(setArgs[0]);
+                if (control == null) { Console.WriteLine("nothing at " + setArgs[0]); break; }
+                var toggle = control.GetComponentsInChildren<Toggle>(true).FirstOrDefault(c => c.gameObject == control);
+                if (toggle != null) toggle.isOn = setArgs[1] == "on" || setArgs[1] == "true";
+                else control.GetComponent<Slider>().value = float.Parse(setArgs[1], CultureInfo.InvariantCulture);
+                Engine.Step(Step);
+                break;
+            case "show":
+                Show(arg);
+                break;
+            default:
+                Console.WriteLine("unknown command " + parts[0]);
+                break;
+        }
+    }
+
+    /// <summary>
+    /// Mouse down over the object, through the camera, for two frames, then up for two.
+    /// </summary>
+    static void Tap(string path)
+    {
+        var target = Locate(path);
+        if (target == null || !target.activeInHierarchy) { Console.WriteLine("nothing active at " + path); return; }
+        var screen = Camera.main.WorldToScreenPoint(target.transform.position);
+        screen.z = 0;
+        for (int i = 0; i < 4; i++)
+        {
+            Engine.SetMouse(screen, i < 2);
+            Engine.Step(Step);
+        }
+    }
+
+    /// <summary>
+    /// A path of names from a root; "name[2]" takes the third child of that name.
+    /// </summary>
+    static GameObject Locate(string path)
+    {
+        Transform t = null;
+        foreach (var part in path.Split('/'))
+        {
+            string name = part;
+            int index = 0;
+            int open = part.LastIndexOf('[');
+            if (open > 0 && part.EndsWith("]"))
+            {
+                name = part.Substring(0, open);
+                index = int.Parse(part.Substring(open + 1, part.Length - open - 2));
+            }
+            var candidates = (t == null ? Engine.Roots : t.Cast<Transform>()).Where(c => c != null && c.name == name).ToList();
+            if (index >= candidates.Count) return null;
+            t = candidates[index];
+        }
+        return t?.gameObject;
+    }
+
+    static void Show(string path)
+    {
+        Console.WriteLine("scene " + Engine.ActiveScene);
+        if (path.Length > 0)
+        {
+            var go = Locate(path);
+            if (go == null) Console.WriteLine("nothing at " + path);
+            else Print(go.transform, 0);
+            return;
+        }
+        foreach (var root in Engine.Roots) Print(root, 0);
+    }
+
+    static void Print(Transform t, int depth)
+    {
+        if (!t.gameObject.activeSelf) return;
+        var sb = new StringBuilder(new string(' ', depth * 2) + t.name);
+        var go = t.gameObject;
+        foreach (var c in go.GetComponentsInChildren<Component>(true).Where(c => c.gameObject == go))
+        {
+            switch (c)
+            {
+                case Text text when text.text.Length > 0: sb.Append(" text=\"" + text.text.Replace("\n", "\\n") + "\""); break;
+                case Button b: sb.Append(b.IsInteractable() ? " [button]" : " [button off]"); break;
+                case Toggle tg: sb.Append(tg.isOn ? " [toggle on]" : " [toggle off]"); break;
+                case Slider s: sb.Append(" [slider " + s.value.ToString("0.00", CultureInfo.InvariantCulture) + "]"); break;
+                case InputField f: sb.Append(" [input \"" + f.text + "\"]"); break;
+                case AudioSource a when a.isPlaying: sb.Append(" [playing " + a.volume.ToString("0.00", CultureInfo.InvariantCulture) + "]"); break;
+            }
+        }
+        Console.WriteLine(sb);
+        foreach (Transform child in t) Print(child, depth + 1);
+    }
+
+    // ---------------------------------------------------------------- the scenes
+
+    static GameObject Make(string name, Transform parent = null, params Type[] components)
+    {
+        var go = new GameObject(name);
+        if (parent != null) go.transform.SetParent(parent, false);
+        foreach (var type in components) go.AddComponent(type);
+        return go;
+    }
+
+    static Sprite Blank(int width = 100, int height = 100) =>
+        Sprite.Create(new Texture2D(width, height), new Rect(0, 0, width, height), new Vector2(0.5f, 0.5f));
+
+    static void MainCamera()
+    {
+        var cam = Make("Main Camera", null, typeof(UnityEngine.Camera));
+        cam.tag = "MainCamera";
+        cam.transform.position = new Vector3(0, 0, -10);
+    }
+
+    static void Sources(GameObject owner, params string[] names)
+    {
+        foreach (var n in names) Make(n, owner.transform, typeof(AudioSource));
+    }
+
+    static void RegisterScenes()
+    {
+        Engine.RegisterScene("boot", () =>
+        {
+            MainCamera();
+            Make("LoadNextScene", null, typeof(LoadNextScene));
+        });
+        Engine.RegisterScene("loader", () =>
+        {
+            MainCamera();
+            Make("Player", null, typeof(Player));
+            Make("Settings", null, typeof(Settings));
+            Make("Splash", null, typeof(Image), typeof(Splash));
+            Make("CheckUpdates", null, typeof(CheckUpdates));
+            var loader = Make("loader");
+            Make("fader", loader.transform, typeof(CanvasGroup));
+            loader.AddComponent<Loading>();
+            Make("Fader", null, typeof(CanvasGroup), typeof(Fader));
+            // The managers' tracks must be there before their Awake collects them.
+            var music = Make("MusicManager");
+            Sources(music, Enumerable.Range(1, 6).Select(i => "track" + i).ToArray());
+            music.AddComponent<MusicManager>();
+            var ambient = Make("AmbientManager");
+            Sources(ambient, new[] { "boot", "loader", "nextscene", "map" }.Concat(Enumerable.Range(1, 20).Select(i => "ho" + i)).ToArray());
+            ambient.AddComponent<AmbientManager>();
+            var audio = Make("AudioManager");
+            Sources(audio, Effects);
+            audio.AddComponent<AudioManager>();
+            Make("Canvas", null, typeof(Canvas));
+        });
+        Engine.RegisterScene("nextscene", () =>
+        {
+            MainCamera();
+            Make("NextScene", null, typeof(NextScene));
+            var canvas = Make("Canvas", null, typeof(Canvas)).transform;
+            Make("profile", canvas, typeof(Profile));
+            Make("profiles", canvas, typeof(CanvasGroup), typeof(Profiles));
+            Make("optionsPC", canvas, typeof(CanvasGroup), typeof(OptionsPC));
+            Make("messagebox", canvas, typeof(MessageBox));
+            Make("difficulty", canvas, typeof(Difficulty));
+        });
+    }
+
+    // ---------------------------------------------------------------- the prefabs and art
+
+    static void Window<T>(string name) where T : Component =>
+        Engine.RegisterResource(name, () => Engine.MakeAsset(() =>
+        {
+            var go = new GameObject(name);
+            go.AddComponent<CanvasGroup>();
+            go.AddComponent<T>();
+            return go;
+        }));
+
+    static void RegisterResources()
+    {
+        Window<Win>("gui_win");
+        Window<Iteminfo>("gui_iteminfo");
+        Window<MessageBox>("gui_messagebox");
+        Window<Shop>("gui_shopsmall");
+        Window<BanishComplete>("gui_banishcomplete");
+        Window<Talisman>("gui_talisman");
+        Window<Profile>("gui_profile");
+        Window<OptionsPC>("optionsPC");
+        Window<Difficulty>("difficulty");
+        Window<Diary>("diary");
+        // The quest window holds its character slots; QuestTalk lines new characters up with the
+        // second one.
+        Engine.RegisterResource("gui_quest", () => Engine.MakeAsset(() =>
+        {
+            var go = new GameObject("gui_quest");
+            var characters = new GameObject("characters");
+            characters.transform.SetParent(go.transform);
+            new GameObject("slot1").transform.SetParent(characters.transform);
+            new GameObject("slot2").transform.SetParent(characters.transform);
+            go.AddComponent<QuestTalk>();
+            return go;
+        }));
+        Engine.RegisterResource("characters/", () => Engine.MakeAsset(() => new GameObject("character")));
+        foreach (var folder in new[] { "items/", "avatars/", "locations/", "bg/" })
+            Engine.RegisterResource(folder, () => new Texture2D(100, 100));
+    }
+}

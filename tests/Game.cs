@@ -1,0 +1,62 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// Runs the start (example/Host) as a user would: a fresh data folder, commands on standard
+    /// input, and what it printed back.
+    /// </summary>
+    public sealed class Game : IDisposable
+    {
+        public string Data { get; } = Path.Combine(Path.GetTempPath(), "program-tests", Guid.NewGuid().ToString("N"));
+        public string HostDir { get; set; } = AppContext.BaseDirectory;
+        public string Out { get; private set; } = "";
+
+        public Game() { Directory.CreateDirectory(Data); }
+
+        public string Run(params string[] commands)
+        {
+            var psi = new ProcessStartInfo("dotnet", Path.Combine(HostDir, "Host.dll"))
+            {
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true,
+            };
+            psi.Environment["PROGRAM_DATA"] = Data;
+            using var p = Process.Start(psi);
+            var err = p.StandardError.ReadToEndAsync();
+            var output = p.StandardOutput.ReadToEndAsync();
+            foreach (var c in commands) p.StandardInput.WriteLine(c);
+            p.StandardInput.Close();
+            Assert.True(p.WaitForExit(120000), "the host did not end");
+            Out = output.Result;
+            Assert.DoesNotContain("Exception", err.Result);
+            return Out;
+        }
+
+        /// <summary>The lines one "show" printed, by its place among the shows.</summary>
+        public string Shown(int index) =>
+            Out.Split("> show").Skip(index + 1).First().Split("\n> ")[0];
+
+        public string File(string name) => Path.Combine(Data, name);
+
+        /// <summary>A first profile made through the profile window that opens by itself.</summary>
+        public static readonly string[] NewProfile =
+        {
+            "wait 10",
+            "click Canvas/profile/list(Clone)/viewport/content/itemimage(Clone)[2]",
+            "type Canvas/profile/InputField Alice",
+            "click Canvas/profile/profileok",
+            "wait 2",
+        };
+
+        public void Dispose()
+        {
+            try { Directory.Delete(Data, true); } catch (IOException) { }
+        }
+    }
+}
