@@ -200,7 +200,7 @@ static class Host
             Sources(music, Enumerable.Range(1, 6).Select(i => "track" + i).ToArray());
             music.AddComponent<MusicManager>();
             var ambient = Make("AmbientManager");
-            Sources(ambient, new[] { "boot", "loader", "nextscene", "map" }.Concat(Enumerable.Range(1, 20).Select(i => "ho" + i)).ToArray());
+            Sources(ambient, new[] { "nextscene", "map" }.Concat(Enumerable.Range(1, 20).Select(i => "ho" + i)).ToArray());
             ambient.AddComponent<AmbientManager>();
             var audio = Make("AudioManager");
             Sources(audio, Effects);
@@ -218,6 +218,81 @@ static class Host
             Make("messagebox", canvas, typeof(MessageBox));
             Make("difficulty", canvas, typeof(Difficulty));
         });
+        // The world map: a marker per location, in rows, clear of the centre where the story
+        // letter lies and of the row below it where quest characters stand.
+        Engine.RegisterScene("map", () =>
+        {
+            MainCamera();
+            var map = Make("Map", null, typeof(Map));
+            int i = 0;
+            foreach (DataTypes.Scenes scene in Data.scenes)
+            {
+                var marker = Make(scene.uid, map.transform, typeof(SpriteRenderer));
+                marker.GetComponent<SpriteRenderer>().sprite = Blank();
+                marker.transform.localPosition = new Vector3(-10 + 5 * (i % 5), new[] { 6, 4, 2, -4 }[i / 5 % 4]);
+                i++;
+            }
+            var canvas = Make("Canvas", null, typeof(Canvas), typeof(MapInterface));
+            Make("optionsPC", canvas.transform, typeof(CanvasGroup), typeof(OptionsPC));
+            // The quest list's icons, one per quest character, where the list shows them.
+            var icons = Make("characters", canvas.transform);
+            foreach (var avatar in Data.quests.Cast<DataTypes.Quests>().Select(q => q.avatar).Append("shadow").Distinct())
+            {
+                var icon = Make(avatar, icons.transform, typeof(Image));
+                icon.GetComponent<Image>().sprite = Blank();
+                icon.transform.position = new Vector3(100, 400);
+            }
+        });
+        foreach (DataTypes.Scenes scene in Data.scenes)
+        {
+            string uid = scene.uid;
+            Engine.RegisterScene("ho" + uid, () => { if (uid == "16") Cards(); else Location(uid); });
+        }
+    }
+
+    /// <summary>
+    /// A hidden-object location: its background and one object per name the lang sheet has for it,
+    /// on a grid inside the camera's margins, with a silhouette of each for the "sil" rounds.
+    /// </summary>
+    static void Location(string uid)
+    {
+        MainCamera();
+        var root = Make(uid, null, typeof(HiddenObjectScene));
+        Make("bg_static", root.transform, typeof(SpriteRenderer)).GetComponent<SpriteRenderer>().sprite = Blank(3200, 1800);
+        var silhouettes = Make("sil");
+        string prefix = "ho_" + uid + "_";
+        int i = 0;
+        foreach (DataTypes.Lang row in Data.lang)
+        {
+            if (!row.id.StartsWith(prefix)) continue;
+            string name = row.id.Substring(prefix.Length);
+            var obj = Make(name + "_1", root.transform, typeof(SpriteRenderer));
+            obj.GetComponent<SpriteRenderer>().sprite = Blank();
+            obj.transform.localPosition = new Vector3(-13.2f + 2.2f * (i % 13), 6f - 2.2f * (i / 13 % 6));
+            Make(name, silhouettes.transform, typeof(Image));
+            i++;
+        }
+        var canvas = Make("Canvas", null, typeof(Canvas), typeof(CanvasScaler));
+        Make("gui_hopanel", canvas.transform, typeof(HOInterface));
+        // The coins and stars found objects drop.
+        var fx = Make("FX");
+        foreach (var name in new[] { "coin", "star" })
+        {
+            var loot = Make(name, fx.transform, typeof(SpriteRenderer), typeof(Loot));
+            loot.GetComponent<SpriteRenderer>().sprite = Blank(32, 32);
+        }
+    }
+
+    /// <summary>The cards location: its two backgrounds for wide and narrow screens.</summary>
+    static void Cards()
+    {
+        MainCamera();
+        var scene = Make("scene");
+        Make("bg_2048", scene.transform, typeof(SpriteRenderer)).GetComponent<SpriteRenderer>().sprite = Blank(2048, 1536);
+        Make("bg_2732", scene.transform, typeof(SpriteRenderer)).GetComponent<SpriteRenderer>().sprite = Blank(2732, 1536);
+        scene.AddComponent<CardsScene>();
+        var canvas = Make("Canvas", null, typeof(Canvas));
+        Make("gui_cardspanel", canvas.transform, typeof(CardsInterface));
     }
 
     // ---------------------------------------------------------------- the prefabs and art

@@ -4,8 +4,8 @@ using UnityEngine.UI;
 using UnityEngine.Events;
 
 /// <summary>
-/// The player's diary: one page at a time from Player.diaryPages, page n showing the n-th diary
-/// text of the lang sheet. Slides in from above and out again; closing hands on to onClose.
+/// The player's diary: one page at a time from Player.diaryPages, with the lang sheet's diary
+/// texts. Slides in from above and out again, then hands on to onClose.
 /// </summary>
 public class Diary : UIElement
 {
@@ -19,6 +19,7 @@ public class Diary : UIElement
     GameObject left;
     GameObject right;
     List<string> texts;
+    List<int> storyPages;
     UnityAction onClose;
 
     void Start()
@@ -37,6 +38,18 @@ public class Diary : UIElement
                 texts.Add(row.id);
             }
         }
+        // Page 0 is the cover; the texts belong, in order, to the pages the story gives: the
+        // letter's page 1 and the pages of the quests.
+        storyPages = new List<int>();
+        storyPages.Add(1);
+        foreach (DataTypes.Quests q in Data.quests)
+        {
+            if (q.diary.Length > 0 && !storyPages.Contains(int.Parse(q.diary)))
+            {
+                storyPages.Add(int.Parse(q.diary));
+            }
+        }
+        storyPages.Sort();
         text = transform.Find("text").GetComponent<Text>();
         InitButton("close", OK);
         left = InitButton("left", () => { ShowPage(page - 1); });
@@ -66,9 +79,10 @@ public class Diary : UIElement
         List<int> pages = Player.player.diaryPages;
         page = Mathf.Clamp(index, 0, pages.Count - 1);
         string txt = string.Empty;
-        if (pages.Count > 0 && pages[page] >= 0 && pages[page] < texts.Count)
+        int textIndex = pages.Count > 0 ? storyPages.IndexOf(pages[page]) : -1;
+        if (textIndex >= 0 && textIndex < texts.Count)
         {
-            txt = LocalizedString.Localize(texts[pages[page]]);
+            txt = LocalizedString.Localize(texts[textIndex]);
         }
         text.text = txt;
         left.SetActive(page > 0);
@@ -78,10 +92,6 @@ public class Diary : UIElement
     void OK()
     {
         close = true;
-        if (onClose != null)
-        {
-            onClose();
-        }
     }
 
     void Update()
@@ -97,6 +107,10 @@ public class Diary : UIElement
         {
             gameObject.SetActive(false);
             Player.player.pause = false;
+            if (onClose != null)
+            {
+                onClose();
+            }
         }
     }
 }

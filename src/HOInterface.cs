@@ -174,7 +174,7 @@ public class HOInterface : UIElement
                 {
                     StartCoroutine(waitThenCallback(1, () =>
                     {
-                        QuestTalk.wnd.Show(this, "114");
+                        QuestTalk.wnd.Show(this, "114", true);
                     }));
                     
                 }
@@ -235,7 +235,7 @@ public class HOInterface : UIElement
         StartCoroutine(waitThenCallback(1f, delegate ()
         {
             AudioManager.Sfx("fail");
-            loader.ChangeScene("map");
+            loader.ChangeScene("map", "track1", string.Empty);
         }));
     }
 

@@ -517,7 +517,7 @@ public class HiddenObjectScene : MonoBehaviour
 
     Vector3 UpdateNightPos(Vector3 pos)
     {
-        if (night != null)
+        if (night != null && night.activeSelf)
         {
             pos += Vector3.left * 1.5f;
             pos += Vector3.up * 1.5f;

@@ -106,6 +106,9 @@ public class Profiles : MonoBehaviour
                     Player.player.id = activeId;
                     Player.player.DeleteProfile();
                     UpdateProfiles();
+                    // With the last profile gone no profile is chosen, so the next start asks for one.
+                    Settings.settings.profile = activeId;
+                    Settings.settings.Save();
                 }), null, true );
         } );
     }

@@ -125,7 +125,7 @@ public class Settings : MonoBehaviour {
         WWW localFile = new WWW(finalPath);
         yield return localFile;
         if (localFile != null && !string.IsNullOrEmpty(localFile.text)) {
-            lang = localFile.text;
+            lang = localFile.text.Trim();
             if (string.IsNullOrEmpty(lang))
                 lang = "en";
         }
