@@ -38,6 +38,52 @@ namespace Tests
             return Out;
         }
 
+        /// <summary>
+        /// Starts the host for a session of commands sent one group at a time, each answered with
+        /// what the host printed for it.
+        /// </summary>
+        public Session Start() => new Session(this);
+
+        public sealed class Session : IDisposable
+        {
+            readonly Process process;
+            readonly System.Threading.Tasks.Task<string> err;
+            int sent;
+
+            internal Session(Game game)
+            {
+                var psi = new ProcessStartInfo("dotnet", Path.Combine(game.HostDir, "Host.dll"))
+                {
+                    RedirectStandardInput = true,
+                    RedirectStandardOutput = true,
+                    RedirectStandardError = true,
+                };
+                psi.Environment["PROGRAM_DATA"] = game.Data;
+                process = Process.Start(psi);
+                err = process.StandardError.ReadToEndAsync();
+            }
+
+            public string Send(params string[] commands)
+            {
+                var marker = "nothing at sync" + ++sent;
+                foreach (var c in commands) process.StandardInput.WriteLine(c);
+                process.StandardInput.WriteLine("show sync" + sent);
+                var text = new System.Text.StringBuilder();
+                string line;
+                while ((line = process.StandardOutput.ReadLine()) != null && line != marker) text.AppendLine(line);
+                return text.ToString();
+            }
+
+            public void Dispose()
+            {
+                process.StandardInput.Close();
+                process.StandardOutput.ReadToEnd();
+                Assert.True(process.WaitForExit(120000), "the host did not end");
+                Assert.DoesNotContain("Exception", err.Result);
+                process.Dispose();
+            }
+        }
+
         /// <summary>The lines one "show" printed, by its place among the shows.</summary>
         public string Shown(int index) =>
             Out.Split("> show").Skip(index + 1).First().Split("\n> ")[0];
