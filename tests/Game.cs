@@ -34,7 +34,7 @@ namespace Tests
             p.StandardInput.Close();
             Assert.True(p.WaitForExit(120000), "the host did not end");
             Out = output.Result;
-            Assert.DoesNotContain("Exception", err.Result);
+            Assert.Equal("", err.Result);
             return Out;
         }
 
@@ -79,7 +79,7 @@ namespace Tests
                 process.StandardInput.Close();
                 process.StandardOutput.ReadToEnd();
                 Assert.True(process.WaitForExit(120000), "the host did not end");
-                Assert.DoesNotContain("Exception", err.Result);
+                Assert.Equal("", err.Result);
                 process.Dispose();
             }
         }
