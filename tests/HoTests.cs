@@ -30,6 +30,7 @@ namespace Tests
             s.Send(IntoLocation3);
             var labels = Labels(s.Send("show Canvas/gui_hopanel"));
             Assert.Equal(3, labels.Count);
+            Assert.DoesNotContain("text=", s.Send("wait 1", "show Canvas/hotimer"));
             var unlisted = Regex.Matches(s.Send("show 3"), "\n  ([a-z]+_1)\n").Select(m => "3/" + m.Groups[1].Value)
                 .First(o => !labels.Select(ObjectOf).Contains(o));
             s.Send("tap " + unlisted, "wait 1.5");

@@ -9,6 +9,5 @@ namespace SimpleJSONTordeRos
         readonly JsonNode node;
         JSONNode(JsonNode node) { this.node = node; }
         public static JSONNode Parse(string aJSON) => new JSONNode(JsonNode.Parse(aJSON));
-        public override string ToString() => node?.ToJsonString() ?? "null";
     }
 }

@@ -23,18 +23,14 @@ namespace Spine
     public class Skeleton
     {
         public List<string> Slots { get; } = new List<string>();
-        public Skin Skin { get; private set; }
+        Skin skin;
         public int FindSlotIndex(string slotName) => Slots.IndexOf(slotName);
-        public void SetSkin(Skin newSkin) { Skin = newSkin; }
+        public void SetSkin(Skin newSkin) { skin = newSkin; }
     }
 
     public class AnimationState { }
 
-    public class AtlasPage
-    {
-        public string name;
-        public object rendererObject;
-    }
+    public class AtlasPage { }
 }
 
 namespace Spine.Unity

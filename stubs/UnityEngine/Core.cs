@@ -34,7 +34,6 @@ namespace UnityEngine
         public static Touch GetTouch(int index) => throw new ArgumentException("Index out of bounds.");
         public static bool GetMouseButton(int button) => button == 0 && pressed;
         public static bool GetMouseButtonDown(int button) => button == 0 && pressed && !pressedLastFrame;
-        public static bool GetMouseButtonUp(int button) => button == 0 && !pressed && pressedLastFrame;
         public static float GetAxis(string axisName) => 0f;
         internal static void Set(Vector3 position, bool down) { mousePosition = position; pressed = down; }
         internal static void EndFrame() { pressedLastFrame = pressed; }
@@ -70,7 +69,6 @@ namespace UnityEngine
         }
 
         public static void Quit() { Engine.QuitRequested = true; }
-        internal static void RaiseLowMemory() => lowMemory?.Invoke();
     }
 
     public enum LogType { Error, Assert, Warning, Log, Exception }
@@ -78,7 +76,6 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) => Console.Out.WriteLine(message);
-        public static void LogWarning(object message) => Console.Out.WriteLine(message);
         public static void LogError(object message) => Console.Error.WriteLine(message);
     }
 
@@ -89,10 +86,10 @@ namespace UnityEngine
 
     public enum CursorMode { Auto, ForceSoftware }
 
+    /// <summary>The cursor is the host's: setting it changes nothing here.</summary>
     public static class Cursor
     {
-        public static Texture2D current { get; private set; }
-        public static void SetCursor(Texture2D texture, Vector2 hotspot, CursorMode mode) { current = texture; }
+        public static void SetCursor(Texture2D texture, Vector2 hotspot, CursorMode mode) { }
     }
 
     public class YieldInstruction { }
@@ -190,7 +187,6 @@ namespace UnityEngine
     public class Camera : Behaviour
     {
         public float orthographicSize = 5f;
-        public bool orthographic = true;
         public int pixelWidth => Screen.width;
         public int pixelHeight => Screen.height;
 
@@ -221,7 +217,6 @@ namespace UnityEngine.SceneManagement
     public struct Scene
     {
         public string name { get; internal set; }
-        public int buildIndex => Engine.SceneNames.ToList().IndexOf(name);
     }
 
     public static class SceneManager

@@ -26,10 +26,8 @@ namespace UnityEngine
         public static string ActiveScene { get; private set; } = "";
         /// <summary>The root objects of the loaded scenes, those kept over loads among them.</summary>
         public static IEnumerable<Transform> Roots => roots.Where(r => !r.destroyed).ToArray();
-        public static int Frame { get; private set; }
+        static int Frame;
         public static bool QuitRequested { get; internal set; }
-        /// <summary>Lists every scene the host registered, in order, as Unity's build list.</summary>
-        public static IReadOnlyList<string> SceneNames => scenes.Keys.ToList();
 
         public static void RegisterScene(string name, Action build) => scenes[name] = build;
 
@@ -248,7 +246,7 @@ namespace UnityEngine
             catch (TargetInvocationException e) { LogException(e.InnerException); }
         }
 
-        public static void LogException(Exception e) => Console.Error.WriteLine("Exception: " + e);
+        internal static void LogException(Exception e) => Console.Error.WriteLine("Exception: " + e);
 
         internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
         {

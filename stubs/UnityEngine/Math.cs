@@ -37,7 +37,6 @@ namespace UnityEngine
         public static Vector3 left => new Vector3(-1, 0, 0);
         public static Vector3 right => new Vector3(1, 0, 0);
         public float magnitude => (float)Math.Sqrt(x * x + y * y + z * z);
-        public Vector3 normalized => Normalize(this);
         public void Normalize() { this = Normalize(this); }
         public static Vector3 Normalize(Vector3 v)
         {
@@ -64,12 +63,6 @@ namespace UnityEngine
         public override string ToString() => $"({x:0.##}, {y:0.##}, {z:0.##})";
     }
 
-    public struct Quaternion
-    {
-        public float x, y, z, w;
-        public static Quaternion identity => new Quaternion { w = 1 };
-    }
-
     public struct Color
     {
         public float r, g, b, a;
@@ -84,7 +77,6 @@ namespace UnityEngine
     public struct Color32
     {
         public byte r, g, b, a;
-        public Color32(byte r, byte g, byte b, byte a) { this.r = r; this.g = g; this.b = b; this.a = a; }
     }
 
     public struct Rect
@@ -105,10 +97,7 @@ namespace UnityEngine
         {
             extents = (max - min) * 0.5f;
             center = min + extents;
-        }
-        public bool Contains(Vector3 p) =>
-            p.x >= min.x && p.x <= max.x && p.y >= min.y && p.y <= max.y;
-    }
+        }    }
 
     public static class Mathf
     {

@@ -21,7 +21,7 @@ namespace UnityEngine
     {
         public Texture2D texture { get; private set; }
         public Rect rect { get; private set; }
-        public float pixelsPerUnit { get; private set; }
+        float pixelsPerUnit;
         Vector2 pivot;
 
         /// <summary>The pivot is normalized: (0,0) is the bottom left corner.</summary>
@@ -82,10 +82,8 @@ namespace UnityEngine
     public class ParticleSystem : Component
     {
         internal MinMaxGradient startColorValue = new MinMaxGradient { color = Color.white };
-        public bool isPlaying { get; private set; } = true;
         public MainModule main => new MainModule { system = this };
-        public void Play() { isPlaying = true; }
-        public void Stop() { isPlaying = false; }
+        public void Stop() { }
 
         public struct MainModule
         {
@@ -100,13 +98,10 @@ namespace UnityEngine
         }
     }
 
-    public class AudioClip : Object { }
-
-    /// <summary>Audio is a device: a source keeps its clip, volume and whether it plays.</summary>
+    /// <summary>Audio is a device: a source keeps its volume and whether it plays.</summary>
     public class AudioSource : Behaviour
     {
         float volumeValue = 1f;
-        public AudioClip clip;
         public float volume { get => volumeValue; set => volumeValue = Mathf.Clamp01(value); }
         public bool isPlaying { get; private set; }
         public void Play() { isPlaying = true; }
@@ -201,7 +196,6 @@ namespace UnityEngine.U2D
     public static class SpriteAtlasManager
     {
         public static event Action<string, Action<SpriteAtlas>> atlasRequested;
-        internal static void Request(string tag, Action<SpriteAtlas> callback) => atlasRequested?.Invoke(tag, callback);
     }
 }
 

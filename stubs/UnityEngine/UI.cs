@@ -95,8 +95,6 @@ namespace UnityEngine.UI
     public struct SpriteState
     {
         public Sprite pressedSprite;
-        public Sprite highlightedSprite;
-        public Sprite disabledSprite;
     }
 
     public class Selectable : Behaviour
@@ -140,15 +138,13 @@ namespace UnityEngine.UI
     {
         public class SliderEvent : UnityEvent<float> { }
         public SliderEvent onValueChanged = new SliderEvent();
-        public float minValue = 0f;
-        public float maxValue = 1f;
         float valueValue;
         public float value
         {
             get => valueValue;
             set
             {
-                value = Mathf.Clamp(value, minValue, maxValue);
+                value = Mathf.Clamp01(value);
                 if (valueValue == value) return;
                 valueValue = value;
                 onValueChanged.Invoke(value);
@@ -180,7 +176,6 @@ namespace UnityEngine.UI
     public class ScrollRect : Behaviour
     {
         public bool vertical = true;
-        public bool horizontal = true;
     }
 
     public class CanvasScaler : Behaviour
