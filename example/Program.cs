@@ -44,7 +44,7 @@ static class Host
                 for (float t = 0; t < seconds - 1e-4f && !Engine.QuitRequested; t += Step) Engine.Step(Step);
                 break;
             case "click":
-                var button = Locate(arg)?.GetComponentsInChildren<Button>(true).FirstOrDefault(b => b.gameObject == Locate(arg));
+                var button = Own<Button>(Locate(arg));
                 if (button == null || !button.IsInteractable()) Console.WriteLine("no active button at " + arg);
                 else button.onClick.Invoke();
                 Engine.Step(Step);
@@ -54,9 +54,8 @@ static class Host
                 break;
             case "type":
                 var typeArgs = arg.Split(' ', 2);
-                var field = Locate(typeArgs[0]);
-                if (field == null) { Console.WriteLine("nothing at " + typeArgs[0]); break; }
-                var input = field.GetComponent<InputField>();
+                var input = Own<InputField>(Locate(typeArgs[0]));
+                if (input == null) { Console.WriteLine("no input field at " + typeArgs[0]); break; }
                 input.text = typeArgs.Length > 1 ? typeArgs[1] : "";
                 input.onEndEdit.Invoke(input.text);
                 Engine.Step(Step);
@@ -64,10 +63,11 @@ static class Host
             case "set":
                 var setArgs = arg.Split(' ', 2);
                 var control = Locate(setArgs[0]);
-                if (control == null) { Console.WriteLine("nothing at " + setArgs[0]); break; }
-                var toggle = control.GetComponentsInChildren<Toggle>(true).FirstOrDefault(c => c.gameObject == control);
+                var toggle = Own<Toggle>(control);
+                var slider = Own<Slider>(control);
                 if (toggle != null) toggle.isOn = setArgs[1] == "on" || setArgs[1] == "true";
-                else control.GetComponent<Slider>().value = float.Parse(setArgs[1], CultureInfo.InvariantCulture);
+                else if (slider != null) slider.value = float.Parse(setArgs[1], CultureInfo.InvariantCulture);
+                else Console.WriteLine("no toggle or slider at " + setArgs[0]);
                 Engine.Step(Step);
                 break;
             case "show":
@@ -78,6 +78,10 @@ static class Host
                 break;
         }
     }
+
+    /// <summary>The object's own T, if it has one (GetComponent would give it a blank one).</summary>
+    static T Own<T>(GameObject go) where T : Component =>
+        go?.GetComponentsInChildren<T>(true).FirstOrDefault(c => c.gameObject == go);
 
     /// <summary>
     /// Mouse down over the object, through the camera, for two frames, then up for two.
