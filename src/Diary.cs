@@ -63,9 +63,9 @@ public class Diary : UIElement
     /// <summary>
     /// Opens at the newest page.
     /// </summary>
-    public void Show(UnityAction fnc = null)
+    public void Show(UnityAction onClose = null)
     {
-        onClose = fnc;
+        this.onClose = onClose;
         AudioManager.Sfx("pageturn");
         transform.position = topPosition;
         t = 0;
