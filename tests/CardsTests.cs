@@ -8,7 +8,7 @@ namespace Tests
     [Collection("player")]
     public class CardsTests
     {
-        static readonly string[] IntoCards = { "wait 12", "click NextScene/menu/play", "wait 6", "tap Map/map/16", "wait 9" };
+        static readonly string[] IntoCards = Game.ToMap.Concat(new[] { "tap Map/map/16", "wait 9" }).ToArray();
 
         static void Cards(Player p)
         {

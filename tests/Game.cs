@@ -18,7 +18,8 @@ namespace Tests
 
         public Game() { Directory.CreateDirectory(Data); }
 
-        public string Run(params string[] commands)
+        /// <summary>The host with this game's data folder, its standard streams in the test's hands.</summary>
+        Process Launch()
         {
             var psi = new ProcessStartInfo("dotnet", Path.Combine(HostDir, "Host.dll"))
             {
@@ -27,7 +28,12 @@ namespace Tests
                 RedirectStandardError = true,
             };
             psi.Environment["PROGRAM_DATA"] = Data;
-            using var p = Process.Start(psi);
+            return Process.Start(psi);
+        }
+
+        public string Run(params string[] commands)
+        {
+            using var p = Launch();
             var err = p.StandardError.ReadToEndAsync();
             var output = p.StandardOutput.ReadToEndAsync();
             foreach (var c in commands) p.StandardInput.WriteLine(c);
@@ -52,14 +58,7 @@ namespace Tests
 
             internal Session(Game game)
             {
-                var psi = new ProcessStartInfo("dotnet", Path.Combine(game.HostDir, "Host.dll"))
-                {
-                    RedirectStandardInput = true,
-                    RedirectStandardOutput = true,
-                    RedirectStandardError = true,
-                };
-                psi.Environment["PROGRAM_DATA"] = game.Data;
-                process = Process.Start(psi);
+                process = game.Launch();
                 err = process.StandardError.ReadToEndAsync();
             }
 
@@ -89,6 +88,9 @@ namespace Tests
             Out.Split("> show").Skip(index + 1).First().Split("\n> ")[0];
 
         public string File(string name) => Path.Combine(Data, name);
+
+        /// <summary>From the start to the map, for a profile that has chosen its difficulty.</summary>
+        public static readonly string[] ToMap = { "wait 12", "click NextScene/menu/play", "wait 6" };
 
         /// <summary>A first profile made through the profile window that opens by itself.</summary>
         public static readonly string[] NewProfile =

@@ -8,7 +8,7 @@ namespace Tests
     [Collection("player")]
     public class HoTests
     {
-        static readonly string[] IntoLocation3 = { "wait 12", "click NextScene/menu/play", "wait 6", "tap Map/map/3", "wait 9" };
+        static readonly string[] IntoLocation3 = Game.ToMap.Concat(new[] { "tap Map/map/3", "wait 9" }).ToArray();
 
         static IEnumerable<DataTypes.Lang> Objects(string uid) =>
             Data.lang.Cast<DataTypes.Lang>().Where(r => r.id.StartsWith("ho_" + uid + "_"));
@@ -146,12 +146,12 @@ namespace Tests
         {
             using var game = new Game();
             Saves.Write(game, p => { Saves.Seasoned(p); p.playername = "W A R P"; });
-            game.Run("wait 12", "click NextScene/menu/play", "wait 6", "show Canvas/funds", "tap Map/map/3", "wait 7.5", "show Canvas/gui_win(Clone)");
+            game.Run(Game.ToMap.Concat(new[] { "show Canvas/funds", "tap Map/map/3", "wait 7.5", "show Canvas/gui_win(Clone)" }).ToArray());
             Assert.Contains("goldcount text=\"500000\"", game.Shown(0));
             Assert.Contains("winok [button]", game.Shown(1));
 
             Saves.Write(game, p => { Saves.Seasoned(p); p.playername = "C H E A T S"; });
-            game.Run("wait 12", "click NextScene/menu/play", "wait 6", "show Canvas/funds", "tap Map/map/3", "wait 7.5", "show Canvas/gui_win(Clone)");
+            game.Run(Game.ToMap.Concat(new[] { "show Canvas/funds", "tap Map/map/3", "wait 7.5", "show Canvas/gui_win(Clone)" }).ToArray());
             Assert.Contains("goldcount text=\"500000\"", game.Shown(0));
             Assert.Contains("nothing at", game.Shown(1));
         }

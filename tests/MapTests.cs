@@ -6,9 +6,7 @@ namespace Tests
     [Collection("player")]
     public class MapTests
     {
-        static readonly string[] ToMap = { "wait 12", "click NextScene/menu/play", "wait 6" };
-
-        static string[] OnMap(params string[] commands) => ToMap.Concat(commands).ToArray();
+        static string[] OnMap(params string[] commands) => Game.ToMap.Concat(commands).ToArray();
 
         /// <summary>Taps every object of a location, a few times over, until the round is won.</summary>
         public static string[] FindAll(string uid) =>

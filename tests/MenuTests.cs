@@ -160,7 +160,7 @@ namespace Tests
             Assert.Contains("crystalcount text=\"20\"", before[1]);
             Assert.Contains("watchman(Clone) [button]", before[2]);
             Assert.Contains("Loyal Corvus", before[3]);
-            game.Run(new[] { "wait 12", "click NextScene/menu/play", "wait 6" }.Concat(progress).ToArray());
+            game.Run(Game.ToMap.Concat(progress).ToArray());
             Assert.Equal(before, Enumerable.Range(0, 4).Select(game.Shown).ToArray());
         }
     }
