@@ -2,7 +2,8 @@
 // that are assets in Unity (blank placeholders, made from the project's own data where the code
 // walks them), runs frames at a fixed step, and reads commands on standard input in place of the
 // screen, mouse and keyboard:
-//   wait SECONDS | click PATH | tap PATH | type PATH TEXT | set PATH VALUE | show [PATH] | quit
+//   wait SECONDS | click PATH | tap PATH | scroll AMOUNT | drag PATH DX DY | type PATH TEXT
+//   | set PATH VALUE | show [PATH] | quit
 using System;
 using System.Globalization;
 using System.Linq;
@@ -52,6 +53,14 @@ static class Host
             case "tap":
                 Tap(arg);
                 break;
+            case "scroll":
+                Engine.SetScroll(float.Parse(arg, CultureInfo.InvariantCulture));
+                Engine.Step(Step);
+                break;
+            case "drag":
+                var dragArgs = arg.Split(' ');
+                Drag(dragArgs[0], float.Parse(dragArgs[1], CultureInfo.InvariantCulture), float.Parse(dragArgs[2], CultureInfo.InvariantCulture));
+                break;
             case "type":
                 var typeArgs = arg.Split(' ', 2);
                 var input = Own<InputField>(Locate(typeArgs[0]));
@@ -83,20 +92,44 @@ static class Host
     static T Own<T>(GameObject go) where T : Component =>
         go?.GetComponentsInChildren<T>(true).FirstOrDefault(c => c.gameObject == go);
 
+    /// <summary>Where the active object at path is on the screen, through the camera.</summary>
+    static Vector3? ScreenPoint(string path)
+    {
+        var target = Locate(path);
+        if (target == null || !target.activeInHierarchy) { Console.WriteLine("nothing active at " + path); return null; }
+        var screen = Camera.main.WorldToScreenPoint(target.transform.position);
+        screen.z = 0;
+        return screen;
+    }
+
     /// <summary>
     /// Mouse down over the object, through the camera, for two frames, then up for two.
     /// </summary>
     static void Tap(string path)
     {
-        var target = Locate(path);
-        if (target == null || !target.activeInHierarchy) { Console.WriteLine("nothing active at " + path); return; }
-        var screen = Camera.main.WorldToScreenPoint(target.transform.position);
-        screen.z = 0;
+        if (ScreenPoint(path) is not Vector3 screen) return;
         for (int i = 0; i < 4; i++)
         {
             Engine.SetMouse(screen, i < 2);
             Engine.Step(Step);
         }
+    }
+
+    /// <summary>
+    /// Mouse down over the object, moved by dx, dy pixels over ten frames while held, then up.
+    /// </summary>
+    static void Drag(string path, float dx, float dy)
+    {
+        if (ScreenPoint(path) is not Vector3 screen) return;
+        Engine.SetMouse(screen, true);
+        Engine.Step(Step);
+        for (int i = 1; i <= 10; i++)
+        {
+            Engine.SetMouse(screen + new Vector3(dx, dy) * (i / 10f), true);
+            Engine.Step(Step);
+        }
+        Engine.SetMouse(screen + new Vector3(dx, dy), false);
+        Engine.Step(Step);
     }
 
     /// <summary>
@@ -149,6 +182,10 @@ static class Host
                 case Toggle tg: sb.Append(tg.isOn ? " [toggle on]" : " [toggle off]"); break;
                 case Slider s: sb.Append(" [slider " + s.value.ToString("0.00", CultureInfo.InvariantCulture) + "]"); break;
                 case InputField f: sb.Append(" [input \"" + f.text + "\"]"); break;
+                case Camera cam:
+                    sb.Append(string.Format(CultureInfo.InvariantCulture, " [camera size {0:0.00} at {1:0.00},{2:0.00}]",
+                        cam.orthographicSize, cam.transform.position.x, cam.transform.position.y));
+                    break;
                 case AudioSource a when a.isPlaying: sb.Append(" [playing " + a.volume.ToString("0.00", CultureInfo.InvariantCulture) + "]"); break;
             }
         }

@@ -74,6 +74,31 @@ namespace Tests
         }
 
         [Fact]
+        public void TheWheelZoomsUpToItsWidestAndADragPansWithinTheBackground()
+        {
+            using var game = new Game();
+            Saves.Write(game, Saves.Seasoned);
+            using var s = game.Start();
+            s.Send(IntoLocation3);
+            static float[] Camera(string shown) =>
+                Regex.Match(shown, "camera size ([-0-9.]+) at ([-0-9.]+),([-0-9.]+)").Groups.Values.Skip(1)
+                    .Select(g => float.Parse(g.Value, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
+            var widest = Camera(s.Send("show Main Camera"));
+            var zoomed = Camera(s.Send("scroll 0.5", "scroll 0.5", "scroll 0.5", "show Main Camera"));
+            Assert.True(zoomed[0] < widest[0]);
+            // The background is 32 by 18 units around the origin; the screen is 1366 by 768.
+            var panned = Camera(s.Send("drag 3/bg_static -3000 3000", "show Main Camera"));
+            Assert.Equal(zoomed[0], panned[0]);
+            Assert.InRange(panned[1] + panned[0] * 1366 / 768, 15.9f, 16.01f);
+            Assert.InRange(panned[2] - panned[0], -9.01f, -8.9f);
+            var labels = Labels(s.Send("show Canvas/gui_hopanel"));
+            s.Send("tap " + ObjectOf(labels[0]), "wait 1.5");
+            Assert.DoesNotContain(labels[0], Labels(s.Send("show Canvas/gui_hopanel")));
+            var back = Camera(s.Send(Enumerable.Repeat("scroll -0.5", 5).Append("show Main Camera").ToArray()));
+            Assert.Equal(widest[0], back[0]);
+        }
+
+        [Fact]
         public void TimedRoundRunsOutAndOffersAMinuteOrQuitting()
         {
             using var game = new Game();

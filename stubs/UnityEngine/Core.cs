@@ -24,19 +24,21 @@ namespace UnityEngine
         public TouchPhase phase;
     }
 
-    /// <summary>Mouse position and button 0, set by the host; there are no touches.</summary>
+    /// <summary>Mouse position, button 0 and wheel, set by the host; there are no touches.</summary>
     public static class Input
     {
         static bool pressed, pressedLastFrame;
+        static float scrollWheel;
         public static Vector3 mousePosition { get; private set; }
         public static bool touchSupported => false;
         public static int touchCount => 0;
         public static Touch GetTouch(int index) => throw new ArgumentException("Index out of bounds.");
         public static bool GetMouseButton(int button) => button == 0 && pressed;
         public static bool GetMouseButtonDown(int button) => button == 0 && pressed && !pressedLastFrame;
-        public static float GetAxis(string axisName) => 0f;
+        public static float GetAxis(string axisName) => axisName == "Mouse ScrollWheel" ? scrollWheel : 0f;
         internal static void Set(Vector3 position, bool down) { mousePosition = position; pressed = down; }
-        internal static void EndFrame() { pressedLastFrame = pressed; }
+        internal static void Scroll(float amount) { scrollWheel = amount; }
+        internal static void EndFrame() { pressedLastFrame = pressed; scrollWheel = 0f; }
     }
 
     public static class Screen

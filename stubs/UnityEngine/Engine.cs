@@ -61,6 +61,9 @@ namespace UnityEngine
 
         public static void SetMouse(Vector3 position, bool pressed) => Input.Set(position, pressed);
 
+        /// <summary>The mouse wheel turned by amount for the next frame.</summary>
+        public static void SetScroll(float amount) => Input.Scroll(amount);
+
         /// <summary>One frame: Start, Update, coroutines, LateUpdate, destruction, scene loads.</summary>
         public static void Step(float deltaTime)
         {
