@@ -108,7 +108,9 @@ public class AmbientManager : MonoBehaviour
 	public void PlayMusic(string transformName) 
 	{
 		for (int i = 0; i < _audioSources.Length; i++) {
-			if (_audioSources [i].name == transformName && playingTrackIndex!=i) {
+			if (_audioSources [i].name == transformName) {
+				if (playingTrackIndex == i)
+					return;
 				for (int j = 0; j < _audioSources.Length; j++) {
 					_audioSources [j].Stop ();
 				}
@@ -123,10 +125,12 @@ public class AmbientManager : MonoBehaviour
 				return;
 			}
 		}
-		// No matching source: silence everything and mark no track current.
+		// No matching source: silence everything and mark no track current, remembering the name
+		// so that Update asks again only when the scene changes.
 		for (int j = 0; j < _audioSources.Length; j++) {
 			_audioSources [j].Stop ();
 		}
+		playingTrackName = transformName;
 		playingTrackIndex = -1;
 	}
 }

@@ -56,6 +56,9 @@ public class Loading : MonoBehaviour
 		// "nextscene".
 		Player.player.nextScene=sceneName;
 		Player.player.nextMusic=music;
+		// Called before the fade-out began, t is still 1 and would never cross it, so the fade
+		// starts from 0.
+		if(t>=1)t=0;
 		fade=true;
 		gameObject.SetActive(true);
 	}

@@ -112,10 +112,9 @@ public class NextScene : MonoBehaviour
         if (datavers.Length > 2)
             dataVer3 = int.Parse(datavers[2]);
 
-        // Weights are 1000/100/1, so minor or patch parts of 10 or more spill into the next place:
-        // 1.10.0 gives 2000, the same as 2.0.0.
-        int sum1 = serverVer1 * 1000 + serverVer2*100 + serverVer3;
-        int sum2 = dataVer1 * 1000 + dataVer2 * 100 + dataVer3;
+        // Weights are 1000000/1000/1, so minor and patch parts up to 999 keep to their own place.
+        int sum1 = serverVer1 * 1000000 + serverVer2*1000 + serverVer3;
+        int sum2 = dataVer1 * 1000000 + dataVer2 * 1000 + dataVer3;
         if (sum1 == sum2)
             return 0;
         return sum1 > sum2 ? 1 : -1;

@@ -41,8 +41,8 @@ public class OptionsPC : UIElement
         transform.localScale = new Vector2(t, t);
         if (transform.Find("mainmenu") != null)
         {
-            // These listeners are added on every Show without removal, so each opening adds
-            // another handler to the same button.
+            // The listeners are replaced on every Show, so each button keeps one handler.
+            transform.Find("mainmenu").GetComponent<Button>().onClick.RemoveAllListeners();
             transform.Find("mainmenu").GetComponent<Button>().onClick.AddListener(() =>
             {
                 AudioManager.Sfx("btn");
@@ -52,6 +52,7 @@ public class OptionsPC : UIElement
         }
         if (transform.Find("difficulty") != null)
         {
+            transform.Find("difficulty").GetComponent<Button>().onClick.RemoveAllListeners();
             transform.Find("difficulty").GetComponent<Button>().onClick.AddListener(() =>
             {
                 AudioManager.Sfx("btn");

@@ -46,6 +46,9 @@ public class PickClothes : MonoBehaviour
         }
 
         skeleton.SetSkin(customSkin);
+        // Setting the same skin again attaches nothing new, so the slots take the skin's
+        // attachments afresh.
+        skeleton.SetSlotsToSetupPose();
 
     }
 

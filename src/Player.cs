@@ -843,6 +843,8 @@ public class Player : MonoBehaviour {
         foreach (AchProgress a in achievements) {
             if (a.id == id) {
                 a.complete = true;
+                achievementsChanged = true;
+                return;
             }
         }
 
@@ -1405,8 +1407,6 @@ public class Player : MonoBehaviour {
                 if (TalismanActivated("710002")) {
                     chance += (chance * 50) / 100;
                 }
-
-                chance = 100;
 
                 player.questSettings.quest = q;
                 int trials = 0;

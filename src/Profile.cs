@@ -91,12 +91,14 @@ public class Profile : UIElement
 
     void MoveProfileContent( Vector3 v )
     {
-        StartCoroutine( MoveUpdate(v) );
+        // One move at a time, so the strip stops a slot apart.
+        if ( !moving )
+            StartCoroutine( MoveUpdate(v) );
     }
 
     /// <summary>
     /// Accept stays hidden until a non-blank name and an avatar other than 0 are set; OK is only
-    /// ever hidden here, never shown.
+    /// ever hidden here, and Show shows it when the window may be closed.
     /// </summary>
     void ChangedName(string editedName)
 	{
@@ -161,6 +163,7 @@ public class Profile : UIElement
         }
 
 		transform.Find("InputField").GetComponent<InputField>().text = nextName;
+		ok.gameObject.SetActive(bCanClose);
 		ActivateTab(0);
 		// Sets the visibility of Accept and OK for the preset name and avatar.
 		ChangedName(nextName);
@@ -186,10 +189,12 @@ public class Profile : UIElement
 
         List<GameObject> avatarsList = new List<GameObject>();
 
-		// Placeholder at index 0, so avatarsList index a matches avatar id a in the click handler.
+		// Placeholder at index 0, so avatarsList index a matches avatar id a in the click handler. It
+		// goes with the list when the list is rebuilt.
 		if (startAvatar  >  0)
         {
 			avatarsList.Add(new GameObject());
+			avatarsList[0].transform.SetParent(list[id].transform);
 		}
 
 		for (int i = startAvatar; i <= maxAvatars; i++)

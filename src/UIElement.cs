@@ -239,7 +239,7 @@ public class UIElement:MonoBehaviour
 	}
 	/// <summary>
 	/// Returns null if the child is missing. An optional "&lt;name&gt;_pressed" child supplies the
-	/// pressed sprite and is then hidden.
+	/// pressed sprite, which the button then swaps in, and is hidden.
 	/// </summary>
 	public GameObject InitButton(string name,UnityAction fnc=null)
 	{
@@ -257,6 +257,7 @@ public class UIElement:MonoBehaviour
 			Transform pressed=transform.Find(name+"_pressed");
 			if(pressed!=null)
 			{
+				newBtn.transition=Selectable.Transition.SpriteSwap;
 				SpriteState state = new SpriteState();
 				state.pressedSprite = pressed.GetComponent<Image>().sprite;
 				

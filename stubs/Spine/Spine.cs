@@ -26,6 +26,8 @@ namespace Spine
         Skin skin;
         public int FindSlotIndex(string slotName) => Slots.IndexOf(slotName);
         public void SetSkin(Skin newSkin) { skin = newSkin; }
+        /// <summary>Nothing is drawn here, so the slots keep no attachments to refresh from the skin.</summary>
+        public void SetSlotsToSetupPose() { }
     }
 
     public class AnimationState { }
