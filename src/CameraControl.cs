@@ -68,11 +68,14 @@ public class CameraControl : MonoBehaviour
                 }
                 if (panToTargetPosition) 
                 {
-                        // Moves at 50 units per second toward the target and re-applies the bounds
-                        // clamp each frame.
+                        // Moves at 50 units per second toward the target, on the camera's own plane,
+                        // lands on it when a step would reach it, and re-applies the bounds clamp
+                        // each frame.
+                        targetPanPosition.z = transform.position.z;
                         Vector3 dir = Vector3.Normalize(targetPanPosition - transform.position) * Time.deltaTime * 50f;
-                        if (Vector3.Distance (targetPanPosition, transform.position) < 0.1f) 
+                        if (Vector3.Distance (targetPanPosition, transform.position) <= dir.magnitude) 
                         {
+                                dir = targetPanPosition - transform.position;
                                 panToTargetPosition = false;
                         }
                         dir.z = 0;

@@ -64,6 +64,10 @@ public class CardsInterface : UIElement {
 		DestroyUnusedWindows ();
 	}
 
+	void OnDestroy() {
+		Application.lowMemory -= OnLowMemory;
+	}
+
 	public void Quit() {
 		StartCoroutine( waitThenCallback ( 1, () => {
 			AudioManager.Sfx("fail");

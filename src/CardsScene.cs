@@ -45,17 +45,15 @@ public class PanelListener : MonoBehaviour {
 
 		if (!Player.player.pause) {
 			float dt = Time.deltaTime;
-			if (Player.player.mode == 2) {
-				Player.player.questSettings.time -= dt;
-			}
-
-			// dt is scaled by talismans, but only the countdown above uses time, and it runs
-			// before the scaling.
+			// Talismans slow the countdown by scaling dt before it is used.
 			if (Player.player.TalismanActivated ("700006")) {
 				dt = dt * 80f / 100f;
 			}
 			if (Player.player.TalismanActivated ("700007")) {
 				dt = dt * 70f / 100f;
+			}
+			if (Player.player.mode == 2) {
+				Player.player.questSettings.time -= dt;
 			}
 
 			// Plays the clock sound once, on the frame time first drops to 15 seconds or below.

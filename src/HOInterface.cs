@@ -110,6 +110,11 @@ public class HOInterface : UIElement
         DestroyUnusedWindows();
     }
 
+    void OnDestroy()
+    {
+        Application.lowMemory -= OnLowMemory;
+    }
+
     void DisableButton(Button btn, float delay = 2)
     {
         btn.interactable = false;

@@ -1067,8 +1067,10 @@ public class HiddenObjectScene : MonoBehaviour
         if (UnityEngine.Random.Range(0, 100) > 50 || Player.player.TalismanActivated("700005"))
         {
             if (Player.player.TalismanActivated("700005")) {
+                lootObjects.Add(exp);
                 Player.player.questSettings.exp++;
             }
+            lootObjects.Add(exp);
             Player.player.questSettings.exp++;
         }
 

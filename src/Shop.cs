@@ -231,7 +231,7 @@ public class Shop : UIElement {
 		close = false;
 		// Cached lists were built for one mode and one filter, so switching either forces a
 		// rebuild.
-		if (theInventory != inventory || (filter != prevFilter && filter.Length > 0))
+		if (theInventory != inventory || filter != prevFilter)
 			UpdateShop();
 		inventory = theInventory;
 		transform.position = topPosition;

@@ -188,8 +188,11 @@ public class Win:UIElement
 			
 		if(!complete)
 		{
+			// While the totals count up, the item list is held 1000 units to the right.
 			GameObject itemsContent=transform.Find("list/viewport/content").gameObject;
-			itemsContent.transform.localPosition+=Vector3.right*1000f;
+			Vector3 held=itemsContent.transform.localPosition;
+			held.x=1000f;
+			itemsContent.transform.localPosition=held;
 		}
 		else
 		{

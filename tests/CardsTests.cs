@@ -58,6 +58,17 @@ namespace Tests
         }
 
         [Fact]
+        public void TalismansSlowTheClock()
+        {
+            using var game = new Game();
+            Saves.Write(game, p => { Cards(p); p.talismans.Add(new TalismanItem { id = "700006", time = System.DateTime.Now.ToBinary() }); });
+            using var s = game.Start();
+            s.Send(IntoCards);
+            int before = Seconds(s.Send("show Canvas/hotimer"));
+            Assert.InRange(before - Seconds(s.Send("wait 10", "show Canvas/hotimer")), 7, 9);
+        }
+
+        [Fact]
         public void DifferentCardsTurnBackAndEqualOnesGo()
         {
             using var game = new Game();
