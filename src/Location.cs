@@ -84,21 +84,13 @@ public class Location : UIElement {
     }
 
     /// <summary>
-    /// Any non-null listener is run immediately and nothing is shown, so the popup opens only when
-    /// listener is null.
+    /// Opens the popup; the explore button runs listener.
     /// </summary>
     public void Show(string lID, List<GameObject> modes, List<GameObject> anomalies, MapInterface ui, UnityAction listener = null) {
-        if (listener != null) {
-            listener();
-            return;
-        }
-        
         mapInterface = ui;
 
         AudioManager.Sfx("popup");
 
-        // This always stores null, because a non-null listener returned earlier; the explore path
-        // in Accept then has no callback to run.
         fnc = listener;
         showContent = 0.5f;
         

@@ -333,8 +333,7 @@ public class Map : MonoBehaviour
 				}
 
 
-				// This flag is never set true, so every talisman also gets a second copy built
-				// from the "items" bundle sprite whenever that sprite loads.
+				// A talisman with no sprite of its own is built from the "items" bundle sprite.
 				bool gotSpriteFromData=false;
 				foreach (var ts in talismans) {
 					if (ts.name == item.id) {
@@ -346,7 +345,7 @@ public class Map : MonoBehaviour
 						talisman.AddComponent<BoxCollider2D> ();
 						var fader = talisman.AddComponent<Fader> ();
 						fader.fadeIn = true;
-						gotSpriteFromData = false;
+						gotSpriteFromData = true;
 					}
 				}
 				if (!gotSpriteFromData) {
@@ -391,10 +390,10 @@ public class Map : MonoBehaviour
 	}
 
 	/// <summary>
-	/// This removes from the list it is iterating over and does not break afterwards.
+	/// Walks a copy of the list, so every friend is removed.
 	/// </summary>
 	public void RemoveAllFriends(){
-		foreach (var ch in characters) {
+		foreach (var ch in characters.ToArray()) {
 			if (ch.fbFriend) {
 				Destroy (ch.icon);
 				Destroy (ch.shadow);
@@ -652,7 +651,7 @@ public class Map : MonoBehaviour
 			}
 		}
 
-		foreach (var q in Player.player.activeQuests) {
+		foreach (var q in Player.player.activeQuests.ToArray()) {
 			foreach (DataTypes.Quests data in Data.quests) {
 				if (data.uid == q && data.type == "talk" && data.lookin != "social") {
 					Player.player.completeQuests.Add(data.uid);
@@ -1058,8 +1057,8 @@ public class Map : MonoBehaviour
 				}
 				int level;
 				level=1;
-				// The label tier is 1 plus one per full 100 progress, capped at 4. For example,
-				// 250 gives tier 3.
+				// The label tier is 1 plus one per 100 begun past the first 100, capped at 4, as in
+				// the win window: 100 stays tier 1, 200 gives tier 2 and 250 gives tier 3.
 				while (pr > 100) {
 					pr -= 100;
 					level++;

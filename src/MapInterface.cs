@@ -228,6 +228,10 @@ public class MapInterface : UIElement {
         DestroyUnusedWindows ();
     }
 
+    void OnDestroy () {
+        Application.lowMemory -= OnLowMemory;
+    }
+
     IEnumerator ShowCollection () {
         collection.SetActive (true);
         float t = 0;
@@ -388,7 +392,7 @@ public class MapInterface : UIElement {
 
     public void EditProfile (bool canClose = true) {
         InitWindow ("gui_profile", () => {
-            Profile.wnd.Show (true, (name, avatar) => {
+            Profile.wnd.Show (canClose, (name, avatar) => {
                 Player.player.playername = name;
                 Player.player.avatar = avatar;
                 Player.player.Save ();
@@ -421,7 +425,7 @@ public class MapInterface : UIElement {
             show = true;
             Player.player.pause = false;
             letters.SetActive (false);
-            Destroy (letters);
+            Destroy (b);
             if(fnc != null) {
                 fnc();
             }
@@ -596,6 +600,7 @@ public class MapInterface : UIElement {
                         // Banish quests get a floating "new task" badge offset 200 units to the
                         // right of the icon.
                         GameObject nt = (GameObject)Instantiate (newtask);
+                        nt.name = newtask.name;
                         nt.SetActive (true);
                         nt.transform.SetParent (itm.transform);
                         nt.transform.position = itm.transform.position + new Vector3 (200, 0, 0);
@@ -646,6 +651,9 @@ public class MapInterface : UIElement {
                     });
                 }
             }
+            // A quest with no data or no available scene gets no icon but is remembered too.
+            if (!addedQuests.Contains (uid))
+                addedQuests.Add (uid);
         }
         // The remembered list is what the next frame compares against to decide whether to rebuild
         // again.

@@ -78,7 +78,7 @@ public class NewLevel : UIElement
         int count = 0;
         foreach (DataTypes.Scenes s in Data.scenes)
         {
-            if (s.unlock == Player.player.lvl)
+            if (s.unlock == Player.player.lvl && map.GetSpriteForLocation(s.uid) != null)
             {
                 count++;
             }

@@ -181,8 +181,8 @@ public class QuestTalk : UIElement {
 					panelX = talk;
 					talk.SetActive (true);
 					this.quest.SetActive (false);
-					txt = LocalizedString.Localize ("quest_" + uid + "_text");
-					talk.transform.Find ("ok/text").GetComponent<Text> ().text = LocalizedString.Localize ("quest_" + uid + "_button");
+					txt = LocalizedString.Localize ("quest_" + quest.uid + "_text");
+					talk.transform.Find ("ok/text").GetComponent<Text> ().text = LocalizedString.Localize ("quest_" + quest.uid + "_button");
 					// Social quests use the "listsocial" scroll area, except the "rate" quest,
 					// which keeps the plain list.
 					bool isSocial = currentQuest != null && currentQuest.lookin == "social" && currentQuest.find != "rate";
@@ -303,8 +303,10 @@ public class QuestTalk : UIElement {
 			size.y = listSizeY;
 		txtComp.alignment = TextAnchor.UpperCenter;
 		listWindow.GetComponent<ScrollRect> ().vertical = true;
-		// The text is shifted down by half its height.
-		text.transform.localPosition -= Vector3.up * (size.y) / 2;
+		// The text is placed half its height below its anchor.
+		Vector3 textPos = text.transform.localPosition;
+		textPos.y = -size.y / 2;
+		text.transform.localPosition = textPos;
 		// After one second the long text scrolls down and back once, as a hint that more text can
 		// be read.
 		StartCoroutine (waitThenCallback (1.0f, delegate {
