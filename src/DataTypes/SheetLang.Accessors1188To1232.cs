@@ -382,47 +382,5 @@ namespace DataTypes
                 return _rows[1232];
             }
         }
-
-
-        //
-		// for each
-		///
-		private class SheetEnumerator : IEnumerator
-		{
-			SheetLang t;
-			/// <summary>
-			/// Starts before the first row, so the first MoveNext lands on position 0 and Current
-			/// is invalid until MoveNext has been called.
-			/// </summary>
-			int idx = -1;
-			public SheetEnumerator(SheetLang t)
-			{
-				this.t = t;
-			}
-			public bool MoveNext()
-			{
-				// Advances only while a row remains, so an empty array yields nothing and repeated
-				// calls after the end keep returning false.
-				if (idx < t._rows.Length - 1)
-				{
-					idx++;
-					return true;
-				}
-				else
-				{
-					return false;
-				}
-			}
-			public void Reset()
-			{
-				idx = -1;
-			}
-			public object Current
-			{
-				// Reads the live array rather than a snapshot, so reassigning _rows during a
-				// foreach changes what the loop sees.
-				get { return t._rows[idx]; }
-			}
-		}
 	}
 }
