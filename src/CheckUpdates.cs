@@ -10,7 +10,7 @@ public class CheckUpdates : MonoBehaviour {
 	bool loadingMap;
 	bool startCheckUpdates;
 
-	bool canProcessToTheMap;
+	bool canProceedToTheMap;
 	bool loadedFromCloud;
 
 	bool obbAvailable;
@@ -24,7 +24,7 @@ public class CheckUpdates : MonoBehaviour {
 	void Start () {
 		loader = GameObject.Find ("loader").GetComponent<Loading> ();
 		startCheckUpdates = false;
-		canProcessToTheMap = false;
+		canProceedToTheMap = false;
 		loadedFromCloud = false;
 		loadingMap = false;
 		fetchingObb = false;
@@ -39,14 +39,14 @@ public class CheckUpdates : MonoBehaviour {
 	bool fetchingObb;
 
 	void Update() {
-		float tm = 4.0f;
+		float maxWait = 4.0f;
 		updatesTimer += Time.deltaTime;
 		if (obbAvailable) {
 			// Goes on after 2 seconds if the reload is done, otherwise after 4, and only once the
 			// splash and any message box are closed.
-			if ((reloadComplete && updatesTimer > 2f) || updatesTimer > tm) {
+			if ((reloadComplete && updatesTimer > 2f) || updatesTimer > maxWait) {
 				if (!Splash.wnd.gameObject.activeSelf) {
-					if (canProcessToTheMap) {
+					if (canProceedToTheMap) {
 						if (MessageBox.wnd == null || !MessageBox.wnd.gameObject.activeSelf) {
 							// loadingMap makes the scene change happen only once.
 							if (!loadingMap) {
@@ -67,9 +67,9 @@ public class CheckUpdates : MonoBehaviour {
 		}
 
 
-		if (updatesTimer > tm) {
+		if (updatesTimer > maxWait) {
 			// can proceed after 4 seconds
-			canProcessToTheMap = true;
+			canProceedToTheMap = true;
 		}
 	}
 

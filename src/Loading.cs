@@ -25,11 +25,11 @@ public class Loading : MonoBehaviour
 	{
 		if(fade)
 		{
-			float t1=t;
+			float previousT=t;
 			t+=Time.deltaTime;
 			// Loads only on the frame t crosses 1, so the scene load happens once per fade; after
 			// that t is held at 1.
-			if(t1<1 && t>=1)
+			if(previousT<1 && t>=1)
 			{
 				t=1;
 				SceneManager.LoadScene("nextscene");
@@ -38,10 +38,10 @@ public class Loading : MonoBehaviour
 		}
 		else
 		{
-			float t1=t;
+			float previousT=t;
 			t-=Time.deltaTime;
 			// Hides the fader once when it reaches fully transparent.
-			if(t1>0 && t<=0)
+			if(previousT>0 && t<=0)
 			{
 				t=0;
 				gameObject.SetActive(false);

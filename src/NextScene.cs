@@ -113,11 +113,11 @@ public class NextScene : MonoBehaviour
             dataVer3 = int.Parse(datavers[2]);
 
         // Weights are 1000000/1000/1, so minor and patch parts up to 999 keep to their own place.
-        int sum1 = serverVer1 * 1000000 + serverVer2*1000 + serverVer3;
-        int sum2 = dataVer1 * 1000000 + dataVer2 * 1000 + dataVer3;
-        if (sum1 == sum2)
+        int serverNumber = serverVer1 * 1000000 + serverVer2*1000 + serverVer3;
+        int dataNumber = dataVer1 * 1000000 + dataVer2 * 1000 + dataVer3;
+        if (serverNumber == dataNumber)
             return 0;
-        return sum1 > sum2 ? 1 : -1;
+        return serverNumber > dataNumber ? 1 : -1;
     }
     void Update()
     {
@@ -167,7 +167,7 @@ public class NextScene : MonoBehaviour
             }
             else
             {
-                CanvasGroup mnu = menu.GetComponent<CanvasGroup>();
+                CanvasGroup menuGroup = menu.GetComponent<CanvasGroup>();
 
                 if (!menu.activeSelf)
                 {
@@ -208,7 +208,7 @@ public class NextScene : MonoBehaviour
                     }
                     // This block runs once, on the frame the menu becomes active; later frames
                     // only fade the menu in.
-                    mnu.alpha = 0;
+                    menuGroup.alpha = 0;
                     loadingbar.SetActive(false);
                     loadingbarbg.SetActive(false);
                     tooltip.gameObject.SetActive(false);
@@ -231,7 +231,7 @@ public class NextScene : MonoBehaviour
                             {
                                 Player.player.mode = mode;
                                 showMenuAfterLoading = false;
-                            }, 1);
+                            }, QuestMode.relaxed);
 
                         }
                         else
@@ -265,7 +265,7 @@ public class NextScene : MonoBehaviour
                 }
                 else
                 {
-                    mnu.alpha = mnu.alpha + Time.deltaTime;
+                    menuGroup.alpha = menuGroup.alpha + Time.deltaTime;
                 }
             }
         }

@@ -220,12 +220,12 @@ public class Player : MonoBehaviour {
     public void AddLoot(string loot) {
         foreach (DataTypes.Loots l in Data.loots) {
             if (l.id == loot) {
-                string[] s1 = {","};
-                string[] s2 = {":"};
-                string[] list = l.items.Split(s1, StringSplitOptions.RemoveEmptyEntries);
+                string[] commaSeparator = {","};
+                string[] colonSeparator = {":"};
+                string[] list = l.items.Split(commaSeparator, StringSplitOptions.RemoveEmptyEntries);
                 foreach (string ii in list) {
                     int count = 1;
-                    string[] d = ii.Split(s2, StringSplitOptions.RemoveEmptyEntries);
+                    string[] d = ii.Split(colonSeparator, StringSplitOptions.RemoveEmptyEntries);
                     if (d.Length == 2) {
                         count = int.Parse(d[1]);
                     }
@@ -281,11 +281,11 @@ public class Player : MonoBehaviour {
     public void PlayerDefaults() {
         timePlayed = 0;
         mode = 0;
-        tutorial = 0;
+        tutorial = Tutorial.none;
         eventShown = false;
         version = Data.settings.version._value;
         cloudData = null;
-        tutorial = 0;
+        tutorial = Tutorial.none;
         appRated = false;
         fbConnected = false;
         askRate = 0;
@@ -609,12 +609,12 @@ public class Player : MonoBehaviour {
 
     public DataTypes.Quests FindFirstQuestByAvatar(string
         uid) {
-        foreach (string uid2 in activeQuests) {
+        foreach (string activeUid in activeQuests) {
             foreach (DataTypes.Quests q in Data.quests) {
                 if (q.lookin == "social") continue;
 
                 if (SceneAvailable(q.lookin)) {
-                    if (q.uid == uid2 && q.avatar == uid || q.uid == uid) {
+                    if (q.uid == activeUid && q.avatar == uid || q.uid == uid) {
                         return q;
                     }
                 }
@@ -776,9 +776,9 @@ public class Player : MonoBehaviour {
     public int GetRequiredFixers() {
         int count = 0;
         foreach (DataTypes.Collections c in Data.collections) {
-            string[] s1 = {","};
-            string[] s2 = {":"};
-            string[] list = c.items.Split(s1, StringSplitOptions.RemoveEmptyEntries);
+            string[] commaSeparator = {","};
+            string[] colonSeparator = {":"};
+            string[] list = c.items.Split(commaSeparator, StringSplitOptions.RemoveEmptyEntries);
             int itemCount = 0;
             foreach (string ii in list) {
                 if (GetItemCount(ii) > 0) {
@@ -787,12 +787,12 @@ public class Player : MonoBehaviour {
             }
 
             if (itemCount == list.Length) {
-                string[] fixer = c.fixers.Split(s1, StringSplitOptions.RemoveEmptyEntries);
+                string[] fixer = c.fixers.Split(commaSeparator, StringSplitOptions.RemoveEmptyEntries);
                 foreach (string ii in fixer) {
-                    string[] d = ii.Split(s2, StringSplitOptions.RemoveEmptyEntries);
-                    int cc = 1;
-                    if (d.Length > 1) cc = int.Parse(d[1]);
-                    if (GetItemCount(d[0]) < cc) {
+                    string[] d = ii.Split(colonSeparator, StringSplitOptions.RemoveEmptyEntries);
+                    int requiredCount = 1;
+                    if (d.Length > 1) requiredCount = int.Parse(d[1]);
+                    if (GetItemCount(d[0]) < requiredCount) {
                         count++;
                         break;
                     }
@@ -988,8 +988,7 @@ public class Player : MonoBehaviour {
                         energyStart = 0;
                     }
 
-                    DateTime exact2 = DateTime.Now.AddMinutes(energyTime);
-                    if (DateTime.Compare(exact2, DateTime.Now) > 0 || energy == CalcMaxEnergy()) {
+                    if (DateTime.Compare(DateTime.Now.AddMinutes(energyTime), DateTime.Now) > 0 || energy == CalcMaxEnergy()) {
                         Save();
                     }
                 }
@@ -1021,7 +1020,7 @@ public class Player : MonoBehaviour {
             }
         }
 
-        List<string> temp = new
+        List<string> candidateScenes = new
 
             List<string>();
 
@@ -1032,14 +1031,14 @@ public class Player : MonoBehaviour {
                     FillLootFromString(s.loot);
                     questSettings.locationItems.Remove(s.access);
                     if (questSettings.locationItems.Contains(itemid)) {
-                        temp.Add(s.uid);
+                        candidateScenes.Add(s.uid);
                     }
                 }
             }
         }
 
-        if (temp.Count > 0) {
-            return temp[UnityEngine.Random.Range(0, temp.Count)];
+        if (candidateScenes.Count > 0) {
+            return candidateScenes[UnityEngine.Random.Range(0, candidateScenes.Count)];
         }
 
         return string.Empty;
@@ -1047,64 +1046,62 @@ public class Player : MonoBehaviour {
 
     public void FillLootFromString(string
         loot) {
-        string[] s1 = {","};
-        string[] s2 = {":"};
-        string[] list = loot.Split(s1, StringSplitOptions.RemoveEmptyEntries);
+        string[] commaSeparator = {","};
+        string[] colonSeparator = {":"};
+        string[] list = loot.Split(commaSeparator, StringSplitOptions.RemoveEmptyEntries);
         foreach (string l in list) {
-            int find = player.questSettings.chance / 2;
-            string[] d = l.Split(s2, StringSplitOptions.RemoveEmptyEntries);
+            int findChance = player.questSettings.chance / 2;
+            string[] d = l.Split(colonSeparator, StringSplitOptions.RemoveEmptyEntries);
             if (d.Length == 2) {
-                find = int.Parse(d[1]);
+                findChance = int.Parse(d[1]);
             }
 
             bool found = false;
-            foreach (DataTypes.Loots l2 in Data.loots) {
-                if (l2.id == d[0]) {
+            foreach (DataTypes.Loots lootRow in Data.loots) {
+                if (lootRow.id == d[0]) {
                     found = true;
-                    string list2Str = l2.items;
-
-                    string[] list2 = list2Str.Split(s1, StringSplitOptions.RemoveEmptyEntries);
+                    string[] lootItems = lootRow.items.Split(commaSeparator, StringSplitOptions.RemoveEmptyEntries);
                     List<string> available = new
 
                         List<string>();
-                    foreach (string l3 in list2) {
-                        if (!player.questSettings.locationItems.Contains(l3)) {
-                            player.questSettings.locationItems.Add(l3);
+                    foreach (string lootItem in lootItems) {
+                        if (!player.questSettings.locationItems.Contains(lootItem)) {
+                            player.questSettings.locationItems.Add(lootItem);
                         }
 
                         bool can = true;
-                        if (l2.type == 4) {
+                        if (lootRow.type == 4) {
                             foreach (DataTypes.Scenes s in Data.scenes) {
-                                if (s.access == l3 && lvl < s.unlock) {
+                                if (s.access == lootItem && lvl < s.unlock) {
                                     can = false;
                                 }
                             }
                         }
 
                         if (can) {
-                            available.Add(l3);
+                            available.Add(lootItem);
                         }
                     }
 
                     //add % talismans
 
-                    if (l2.type == 6 && TalismanActivated("700002")) {
-                        find += (find * 30) / 100;
+                    if (lootRow.type == 6 && TalismanActivated("700002")) {
+                        findChance += (findChance * 30) / 100;
                     }
 
-                    if (l2.type == 6 && TalismanActivated("700010")) {
-                        find += (find * 50) / 100;
+                    if (lootRow.type == 6 && TalismanActivated("700010")) {
+                        findChance += (findChance * 50) / 100;
                     }
 
-                    if (l2.type == 8 && TalismanActivated("700001")) {
-                        find += (find * 30) / 100;
+                    if (lootRow.type == 8 && TalismanActivated("700001")) {
+                        findChance += (findChance * 30) / 100;
                     }
 
-                    if (l2.type == 8 && TalismanActivated("700004")) {
-                        find += (find * 50) / 100;
+                    if (lootRow.type == 8 && TalismanActivated("700004")) {
+                        findChance += (findChance * 50) / 100;
                     }
 
-                    if (UnityEngine.Random.Range(0f, 100f) <= find) {
+                    if (UnityEngine.Random.Range(0f, 100f) <= findChance) {
                         if (available.Count > 0) {
                             string item = available[UnityEngine.Random.Range(0, available.Count)];
                             player.questSettings.questItems.Add(item);
@@ -1115,7 +1112,7 @@ public class Player : MonoBehaviour {
 
             if (!found) {
                 player.questSettings.locationItems.Add(d[0]);
-                if (UnityEngine.Random.Range(0f, 100f) <= find) {
+                if (UnityEngine.Random.Range(0f, 100f) <= findChance) {
                     player.questSettings.questItems.Add(d[0]);
                 }
             }
@@ -1230,22 +1227,22 @@ public class Player : MonoBehaviour {
     public void SetQuestDifficulty(string
         location) {
         int rank = (int) (player.GetProgress(location) / 10.0f);
-        int realLevel = rank;
-        if (realLevel >= Data.difficulty.Length) {
-            realLevel = UnityEngine.Random.Range(0, Data.difficulty.Length);
+        int difficultyIndex = rank;
+        if (difficultyIndex >= Data.difficulty.Length) {
+            difficultyIndex = UnityEngine.Random.Range(0, Data.difficulty.Length);
         }
 
-        DataTypes.Difficulty level = Data.difficulty[realLevel];
+        DataTypes.Difficulty difficulty = Data.difficulty[difficultyIndex];
         player.questSettings.time = 180;
-        player.questSettings.offset = level.offset;
-        player.questSettings.list = level.list;
+        player.questSettings.offset = difficulty.offset;
+        player.questSettings.list = difficulty.list;
         player.questSettings.energy = 0;
         player.questSettings.defaultCount = 12;
-        player.questSettings.coins = level.money;
-        player.questSettings.type = level.type;
-        player.questSettings.night = level.anomaly == 1;
-        player.questSettings.chance = level.chance;
-        player.questSettings.anomaly = level.anomaly;
+        player.questSettings.coins = difficulty.money;
+        player.questSettings.type = difficulty.type;
+        player.questSettings.night = difficulty.anomaly == 1;
+        player.questSettings.chance = difficulty.chance;
+        player.questSettings.anomaly = difficulty.anomaly;
         player.questSettings.exp = 15 + rank;
         if (player.questSettings.type ==
             "bca") {
@@ -1263,12 +1260,12 @@ public class Player : MonoBehaviour {
         }
 
         if (player.questSettings.anomaly ==
-            2) {
+            Anomaly.hint_first) {
             player.questSettings.exp = (player.questSettings.exp * 130) / 100;
         }
 
         if (player.questSettings.anomaly ==
-            3) {
+            Anomaly.reverse_location) {
             player.questSettings.exp = (player.questSettings.exp * 130) / 100;
         }
 
@@ -1298,22 +1295,22 @@ public class Player : MonoBehaviour {
                 chanceBon += 50;
             }
 
-            string[] s1 = {","};
-            List<string> quests = new
+            string[] commaSeparator = {","};
+            List<string> completedQuestItems = new
 
                 List<string>();
             foreach (DataTypes.Quests q in Data.quests) {
                 if (q.lookin == lookin && q.type == "find" && completeQuests.Contains(q.uid)) {
-                    quests.Add(q.find);
+                    completedQuestItems.Add(q.find);
                 }
             }
 
-            while (quests.Count > 0 && chance > 0) {
+            while (completedQuestItems.Count > 0 && chance > 0) {
                 if (UnityEngine.Random.Range(0f, 100f) <= chance) {
                     for (int i = 0;
                         i < 5;
                         i++) {
-                        string item = quests[UnityEngine.Random.Range(0, quests.Count)];
+                        string item = completedQuestItems[UnityEngine.Random.Range(0, completedQuestItems.Count)];
                         if (!player.questSettings.questItems.Contains(item)) {
                             player.questSettings.questItems.Add(item);
                             break;
@@ -1331,9 +1328,9 @@ public class Player : MonoBehaviour {
                 if (q.type == "banish" && player.activeQuests.Contains(q.uid)) {
                     foreach (DataTypes.Potions p in Data.potions) {
                         if (q.find == p.mainitem) {
-                            string[] list = p.items.Split(s1, StringSplitOptions.RemoveEmptyEntries);
+                            string[] list = p.items.Split(commaSeparator, StringSplitOptions.RemoveEmptyEntries);
                             foreach (string l in list) {
-                                if (quests.Contains(l)) {
+                                if (completedQuestItems.Contains(l)) {
                                     bonusComponents.Add(l);
                                 }
                             }
@@ -1377,9 +1374,9 @@ public class Player : MonoBehaviour {
             if (q.uid == uid) {
 
                 int chance = player.questSettings.chance;
-                string[] s1 = {","};
+                string[] commaSeparator = {","};
                 foreach (DataTypes.Potions p in Data.potions) {
-                    string[] list = p.items.Split(s1, StringSplitOptions.RemoveEmptyEntries);
+                    string[] list = p.items.Split(commaSeparator, StringSplitOptions.RemoveEmptyEntries);
                     foreach (string l in list) {
                         if (l == q.find) {
                             chance /= 2;

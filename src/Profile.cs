@@ -66,22 +66,22 @@ public class Profile : UIElement
 			callback();
 	}
 
-    IEnumerator MoveUpdate( Vector3 v )
+    IEnumerator MoveUpdate( Vector3 direction )
     {
-        float time = 0;
+        float distance = 0;
 
         moving = false;
         // Each run moves the strip by about one slot, 471 units, in roughly a quarter of a second.
-        while ( time < 471.0f )
+        while ( distance < 471.0f )
         {
-            time += Time.deltaTime * 471.0f * 4;
+            distance += Time.deltaTime * 471.0f * 4;
             
             moving = true;
             if ( content != null )
             {
-                Vector3 arg = content.transform.localPosition;
-                arg += (v * 471.0f) * Time.deltaTime * 4;
-                content.transform.localPosition = arg;
+                Vector3 position = content.transform.localPosition;
+                position += (direction * 471.0f) * Time.deltaTime * 4;
+                content.transform.localPosition = position;
             }
 
             yield return new WaitForFixedUpdate();
@@ -89,11 +89,11 @@ public class Profile : UIElement
         moving = false;
     }
 
-    void MoveProfileContent( Vector3 v )
+    void MoveProfileContent( Vector3 direction )
     {
         // One move at a time, so the strip stops a slot apart.
         if ( !moving )
-            StartCoroutine( MoveUpdate(v) );
+            StartCoroutine( MoveUpdate(direction) );
     }
 
     /// <summary>
@@ -171,7 +171,7 @@ public class Profile : UIElement
 
 	IEnumerator PopulateList(int id)
 	{
-		list[id] = Instantiate(emptylist) as GameObject;
+		list[id] = Instantiate(emptylist);
 		list[id].transform.SetParent(transform);
 		list[id].transform.position = emptylist.transform.position;
 		list[id].transform.localScale = emptylist.transform.localScale;
@@ -200,21 +200,20 @@ public class Profile : UIElement
 		for (int i = startAvatar; i <= maxAvatars; i++)
         {
 			itemsAdded++;	
-			GameObject slot = Instantiate(emptyslot) as GameObject;		
+			GameObject slot = Instantiate(emptyslot);		
 			slot.transform.SetParent(emptyslot.transform.parent);
 			slot.transform.localScale = emptyslot.transform.localScale;
 			slot.SetActive(true);
 			slot.transform.SetParent(content.transform);
 
-			GameObject itemimage = slot as GameObject;
             if (i > 0)
             {
                 // Resources.
                 var resource = Resources.Load("avatars/low/"+i) as Texture2D;
-                itemimage.GetComponent<Image>().sprite = Sprite.Create(resource, new Rect(0, 0, resource.width, resource.height), new Vector2());
+                slot.GetComponent<Image>().sprite = Sprite.Create(resource, new Rect(0, 0, resource.width, resource.height), new Vector2());
 
-                itemimage.transform.Find("fbprofile").gameObject.SetActive(false);
-                itemimage.transform.Find("fbframe").gameObject.SetActive(false);	
+                slot.transform.Find("fbprofile").gameObject.SetActive(false);
+                slot.transform.Find("fbframe").gameObject.SetActive(false);	
             }
 
             Button btn = slot.GetComponent<Button>(); 

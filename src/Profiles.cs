@@ -123,7 +123,7 @@ public class Profiles : MonoBehaviour
         activeId = -1;
 
         // Index of the next visible slot.
-        int arr = 0;
+        int row = 0;
         for (int a = 0; a < 5; a++)
         {
             players[a].SetActive(false);
@@ -133,7 +133,7 @@ public class Profiles : MonoBehaviour
 
         // Disable selection help image.
         selection.SetActive(false);
-        int lastExisting = -1;
+        int firstExisting = -1;
 
         // Iterate over every profile.
         for (int i = 0; i < 5; i++)
@@ -144,53 +144,53 @@ public class Profiles : MonoBehaviour
             if ( Player.player.Load() )
             {
                 // Remember the first existing profile.
-                if (lastExisting == -1)
+                if (firstExisting == -1)
                 {
-                    lastExisting = i;
+                    firstExisting = i;
                 }
 
                 // Enable objects.
-                players[arr].SetActive(true);
-                players[arr].GetComponent<Text>().text = Player.player.playername;
+                players[row].SetActive(true);
+                players[row].GetComponent<Text>().text = Player.player.playername;
 
                 // Calculate playtime
                 int hours = (int)Mathf.Floor(Player.player.timePlayed / 60 / 60);
                 int minutes = (int)(Player.player.timePlayed / 60) % 60;
-                times[arr].GetComponent<Text>().text = string.Format("{0:D2}:{1:D2}", hours, minutes);
-                times[arr].SetActive(true);
-                buttons[arr].gameObject.SetActive(true);
+                times[row].GetComponent<Text>().text = string.Format("{0:D2}:{1:D2}", hours, minutes);
+                times[row].SetActive(true);
+                buttons[row].gameObject.SetActive(true);
 
                 // Check if we had an ancient decision in settings, if that's the case
                 // use the profile.
                 if (i == Settings.settings.profile)
                 {
-                    selection.transform.localPosition = buttons[arr].transform.localPosition;
+                    selection.transform.localPosition = buttons[row].transform.localPosition;
                     selection.SetActive(true);
                     activeId = i;
                 }
 
                 // Copies of the loop variables, so each listener keeps its own row and profile id.
-                int cA = arr;
-                int cB = i;
+                int rowCopy = row;
+                int profileId = i;
                 // Rows are reused on each refresh, so old listeners have to be removed first.
-                buttons[arr].onClick.RemoveAllListeners();
-                buttons[arr].onClick.AddListener(() => 
+                buttons[row].onClick.RemoveAllListeners();
+                buttons[row].onClick.AddListener(() => 
                 {
                     selection.SetActive(true);
-                    selection.transform.localPosition = buttons[cA].transform.localPosition;
-                    activeId = cB;
+                    selection.transform.localPosition = buttons[rowCopy].transform.localPosition;
+                    activeId = profileId;
                     AudioManager.Sfx( "btn" );
                 });
 
-                arr++;
+                row++;
             }
         }
 
         // Important fallback! In case there is no element selected yet, but a profile exists. choose 
         // the first existing one.
-        if (activeId == -1 && lastExisting != -1)
+        if (activeId == -1 && firstExisting != -1)
         {
-            activeId = lastExisting;
+            activeId = firstExisting;
             Settings.settings.profile = activeId;
             Settings.settings.Save();           
         }

@@ -120,8 +120,8 @@ public class Settings : MonoBehaviour {
     /// empty, lang stays as it was.
     /// </summary>
     public IEnumerator LoadTextConfig() {
-        string absoluteImagePath = Path.Combine(Application.streamingAssetsPath, "language.txt");
-        string finalPath = "file://" + absoluteImagePath;
+        string languageFilePath = Path.Combine(Application.streamingAssetsPath, "language.txt");
+        string finalPath = "file://" + languageFilePath;
         WWW localFile = new WWW(finalPath);
         yield return localFile;
         if (localFile != null && !string.IsNullOrEmpty(localFile.text)) {

@@ -59,16 +59,16 @@ public class Splash : MonoBehaviour {
 
 	void Update () {
 		if (splash.sprite != null) {
-			float pt = t;
+			float previousT = t;
 			t += Time.deltaTime;
 			// Brightness fades in over second 0 to 1, holds to 2 and fades out by 3.
-			float c = 1;
+			float brightness = 1;
 			if (t < 1)
-				c = t;
+				brightness = t;
 			if (t > 2)
-				c = 3 - t;
-			if (pt < 3 && t >= 3) {
-				c = 0;
+				brightness = 3 - t;
+			if (previousT < 3 && t >= 3) {
+				brightness = 0;
 				t = 0;
 				splash.sprite = null;
 				splashid++;
@@ -81,7 +81,7 @@ public class Splash : MonoBehaviour {
 					Settings.settings.menuVisited = true;
 				}
 			}
-			splash.color = new Color(c, c, c);
+			splash.color = new Color(brightness, brightness, brightness);
 		}
 	}
 }
