@@ -70,30 +70,29 @@ public class BanishComplete : UIElement {
 		List<string> locationItems = Player.player.questSettings.locationItems;
 		// Content width starts at -750 and grows by 150 per slot, so it stays zero until the sixth
 		// slot (6*150-750=150).
-		int xpos = -750;
+		int contentWidth = -750;
 		int i = 0;
 	    for (int x = 0; x < locationItems.Count; x ++) {
 	      Texture2D itemTex = Resources.Load("items/"+locationItems[x]) as Texture2D;
 		    if(itemTex)
 		    {
-		      Sprite item = Sprite.Create(itemTex, new Rect(0, 0, itemTex.width, itemTex.height), new Vector2(0, 0));
-		      if (item!=null) {
+		      Sprite itemSprite = Sprite.Create(itemTex, new Rect(0, 0, itemTex.width, itemTex.height), new Vector2(0, 0));
+		      if (itemSprite!=null) {
 		      	// Each item shown is also granted to the player, 10 at a time.
 		      	Player.player.AddItem(locationItems[x], 10);
-		      	GameObject tempslot = GameObject.Instantiate(slotPrefab);
+		      	GameObject slot = GameObject.Instantiate(slotPrefab);
 		      	// Counts of 1 or less show no "x" label.
 		      	if (count!=null && count[i] > 1) {
-		      		tempslot.transform.Find("text").GetComponent<UnityEngine.UI.Text>().text = "x"+count[i];
+		      		slot.transform.Find("text").GetComponent<UnityEngine.UI.Text>().text = "x"+count[i];
 		      	}
 				i++;
-			    tempslot.transform.SetParent(content.transform);
-				tempslot.GetComponent<UnityEngine.UI.Image>().sprite = item;
-				RectTransform tempSlotTransfrom = tempslot.GetComponent<RectTransform>();
-				tempSlotTransfrom.sizeDelta = new Vector2(100, 100);
-				tempslot.transform.localScale = new Vector3(1,1,1);
-				xpos+=150;
+			    slot.transform.SetParent(content.transform);
+				slot.GetComponent<UnityEngine.UI.Image>().sprite = itemSprite;
+				slot.GetComponent<RectTransform>().sizeDelta = new Vector2(100, 100);
+				slot.transform.localScale = new Vector3(1,1,1);
+				contentWidth+=150;
 				if (showItemInfo) {
-					UnityEngine.UI.Button itembutton = tempslot.AddComponent<UnityEngine.UI.Button>();
+					UnityEngine.UI.Button itembutton = slot.AddComponent<UnityEngine.UI.Button>();
 	                // Copied into a local so each button keeps its own item id.
 	                string itemID = locationItems[x];
 					itembutton.onClick.AddListener(()=>{OnClickItem(itemID);});
@@ -101,13 +100,13 @@ public class BanishComplete : UIElement {
 		      }
 		    }
 	    }
-	    if (xpos<0) xpos = 0;
-	    Vector2 target = content.GetComponent<RectTransform>().sizeDelta;
-	    target.x = xpos;
-	    content.GetComponent<RectTransform>().sizeDelta = target;
+	    if (contentWidth<0) contentWidth = 0;
+	    Vector2 contentSize = content.GetComponent<RectTransform>().sizeDelta;
+	    contentSize.x = contentWidth;
+	    content.GetComponent<RectTransform>().sizeDelta = contentSize;
     }
-    void OnClickItem(string item) {
-    	mapInterface.InitWindow("gui_iteminfo", ()=>{Iteminfo.wnd.Show(item, false, null, null, "msgboxok", "locexplore");});
+    void OnClickItem(string itemSprite) {
+    	mapInterface.InitWindow("gui_iteminfo", ()=>{Iteminfo.wnd.Show(itemSprite, false, null, null, "msgboxok", "locexplore");});
     }
     /// <summary>
     /// Starts the slide-out and runs the listener given to Show.

@@ -18,11 +18,11 @@ public class Clouds : MonoBehaviour {
 		width = GetComponent<SpriteRenderer>().bounds.size.x;
 		pos = transform.position;
 		t = 0;
-		var res = Instantiate (gameObject);
+		var copy = Instantiate (gameObject);
 		// The copy sits one width to the left and moves with its parent, which covers the gap as
 		// the original scrolls.
-		res.transform.position = pos + Vector3.left * width;
-		res.transform.SetParent (transform);
+		copy.transform.position = pos + Vector3.left * width;
+		copy.transform.SetParent (transform);
 	}
 	
 	// Update is called once per frame
@@ -36,7 +36,7 @@ public class Clouds : MonoBehaviour {
 		if (t >= 1f) {
 			t = 0f;
 		}
-		if (Player.player.questSettings.anomaly == 3) {
+		if (Player.player.questSettings.anomaly == Anomaly.reverse_location) {
 			transform.position = pos + Vector3.left * t * width;
 		} else {
 			transform.position = pos + Vector3.right * t * width;

@@ -42,7 +42,7 @@ public class Location : UIElement {
     private void Start() {
         FitUI(1);
         pointer = transform.Find("pointer").gameObject;
-        pointer.SetActive(Player.player.tutorial == 0);
+        pointer.SetActive(Player.player.tutorial == Tutorial.none);
         defaultPosition = transform.position;
         topPosition = defaultPosition;
         // The hidden position is one screen height above the resting position, so the slide starts
@@ -53,7 +53,7 @@ public class Location : UIElement {
         wnd.gameObject.SetActive(false);
         // The close button is hidden during tutorial step 0, so the player can only leave through
         // explore.
-        InitButton("locclose", OK).SetActive(Player.player.tutorial != 0);
+        InitButton("locclose", OK).SetActive(Player.player.tutorial != Tutorial.none);
         explore = InitButton("locexplore", Accept).GetComponent<Button>();
         explore1 = InitButton("locan", Accept).GetComponent<Button>();
         dispell = InitButton("locde", Accept).GetComponent<Button>();
@@ -133,25 +133,25 @@ public class Location : UIElement {
             locationBg.sprite = Sprite.Create(source, new Rect(0.0f, 0.0f, source.width, source.height), new Vector2());
         }
         
-        float progressL = Player.player.GetProgress(locationID.ToString());
-        var difficultyID = 0;
+        float progress = Player.player.GetProgress(locationID.ToString());
+        var modeIndex = 0;
         // Every 10 progress points selects the next difficulty row, clamped to the last row; for
         // example progress 37 gives row 3.
-        var diff = (int)(progressL / 10);
-        if (diff >= Data.difficulty.Length) diff = Data.difficulty.Length - 1;
-        int anomalyID = Data.difficulty[diff].anomaly;
-        if (Data.difficulty[diff].type == "abc") difficultyID = 0;
-        if (Data.difficulty[diff].type == "sil") difficultyID = 1;
-        if (Data.difficulty[diff].type == "bca") difficultyID = 2;
+        var difficultyRow = (int)(progress / 10);
+        if (difficultyRow >= Data.difficulty.Length) difficultyRow = Data.difficulty.Length - 1;
+        int anomalyID = Data.difficulty[difficultyRow].anomaly;
+        if (Data.difficulty[difficultyRow].type == "abc") modeIndex = 0;
+        if (Data.difficulty[difficultyRow].type == "sil") modeIndex = 1;
+        if (Data.difficulty[difficultyRow].type == "bca") modeIndex = 2;
         // A non-zero scene mode overrides the difficulty table: mode 1 maps to sprite 0, and no
         // anomaly is shown.
         if (sc.mode != 0) {
-            difficultyID = sc.mode - 1;
+            modeIndex = sc.mode - 1;
             anomalyID = 0;
         }
 
         Image locImage = transform.Find("locationmode").GetComponent<Image>();
-        locImage.sprite = modes[difficultyID].GetComponent<SpriteRenderer>().sprite;
+        locImage.sprite = modes[modeIndex].GetComponent<SpriteRenderer>().sprite;
         locImage.enabled = (Player.player.lvl >= sc.unlock);
 
         Image anomImage = transform.Find("anomalymode").GetComponent<Image>();
@@ -167,26 +167,26 @@ public class Location : UIElement {
         
         // Progress above 100 carries into the rank, with four ranks at most. For example 250 gives
         // rank 3 at 50%, and anything past rank 4 is shown as 100%.
-        int progress = 1;
-        while (progressL > 100.0f) {
-            progressL -= 100.0f;
-            progress++;
-            if (progress > 4) {
-                progress = 4;             
-                progressL = 100;
+        int rank = 1;
+        while (progress > 100.0f) {
+            progress -= 100.0f;
+            rank++;
+            if (rank > 4) {
+                rank = 4;             
+                progress = 100;
                 break;
             }
         }
 
         string access = "";
-        int noAccess = 1;
+        int requiredAccess = 1;
 
         if (sc != null) {
             transform.Find("header").GetComponent<Text>().text = LocalizedString.Localize(sc.name);
             access = sc.access;
             // The cost is fixed at one access item, and the label reads required/owned, for
             // example "1/0".
-            noAccess = 1;
+            requiredAccess = 1;
             if (sc.unlock > Player.player.lvl) {
                 transform.Find("lockedlock/tounlock").GetComponent<Text>().text = LocalizedString.Localize("needlevel") +" "+sc.unlock + " "+ LocalizedString.Localize("tounlock");
                 lockedlock.SetActive(true);
@@ -202,11 +202,10 @@ public class Location : UIElement {
 
 
         if (access.Length > 0) {
-            Sprite sprite = Player.player.LoadSpriteFromBundle("items", "Assets/items/" + access + ".png");
-            specialimg.sprite = sprite;
+            specialimg.sprite = Player.player.LoadSpriteFromBundle("items", "Assets/items/" + access + ".png");
             int currentCount = Player.player.GetItemCount(access);
-            specialcost.text = "" + noAccess + "/" + currentCount;
-            if (currentCount < noAccess) {
+            specialcost.text = "" + requiredAccess + "/" + currentCount;
+            if (currentCount < requiredAccess) {
                 specialcost.color = Color.red;
             } else {
                 specialcost.color = Color.white;
@@ -236,15 +235,15 @@ public class Location : UIElement {
             locen.localScale = new Vector3(1, 1);       
         }
 
-        transform.Find("rank").GetComponent<Text>().text = LocalizedString.Localize("rank_" + progress);
-        transform.Find("progress").GetComponent<Text>().text = "" + (int)(progressL) + "%";
-        transform.Find("locexplore_progress").localScale = new Vector3(progressL / 100.0f, 1.0f, 0  );
+        transform.Find("rank").GetComponent<Text>().text = LocalizedString.Localize("rank_" + rank);
+        transform.Find("progress").GetComponent<Text>().text = "" + (int)(progress) + "%";
+        transform.Find("locexplore_progress").localScale = new Vector3(progress / 100.0f, 1.0f, 0  );
         
         
         // Show items
         GameObject list = transform.Find("list").gameObject;
         GameObject content = list.transform.Find("viewport/content").gameObject;
-        GameObject slot = list.transform.Find("viewport/slot").gameObject;
+        GameObject slotPrefab = list.transform.Find("viewport/slot").gameObject;
         foreach (Transform childTransform in content.transform) {
             Destroy(childTransform.gameObject);
         }
@@ -252,21 +251,21 @@ public class Location : UIElement {
         List<string> loot = Player.player.questSettings.locationItems;
         // Each slot adds 150 to the width, starting from -750, so five or fewer slots give zero
         // width after the clamp and do not scroll.
-        var w = -750;
+        var contentWidth = -750;
         for (int i = 0; i < loot.Count; i++) {
             Sprite sprite = Player.player.LoadSpriteFromBundle("items", "Assets/items/" + loot[i] + ".png");
             // Items with no sprite in the bundle are skipped and take no width.
             if (sprite != null) {
-                GameObject pr = Instantiate(slot);
-                pr.transform.SetParent(content.transform);
-                Image image = pr.GetComponent<Image>();
+                GameObject newSlot = Instantiate(slotPrefab);
+                newSlot.transform.SetParent(content.transform);
+                Image image = newSlot.GetComponent<Image>();
                 image.sprite = sprite;
-                RectTransform rt = pr.GetComponent<RectTransform>();
+                RectTransform rt = newSlot.GetComponent<RectTransform>();
                 rt.sizeDelta = new Vector2(100, 100);
-                pr.transform.localScale = new Vector3(1,1,1);
+                newSlot.transform.localScale = new Vector3(1,1,1);
                 
-                w = w + 150;
-                Button button = pr.AddComponent<Button>();
+                contentWidth = contentWidth + 150;
+                Button button = newSlot.AddComponent<Button>();
                 // The ID is copied into a local so each listener keeps its own item rather than
                 // the loop variable.
                 string itemID = loot[i];
@@ -274,10 +273,10 @@ public class Location : UIElement {
             }
         }
 
-        if (w < 0) w = 0;
+        if (contentWidth < 0) contentWidth = 0;
         
         Vector2 size = content.GetComponent<RectTransform>().sizeDelta;
-        size.x = w;
+        size.x = contentWidth;
         content.GetComponent<RectTransform>().sizeDelta = size;
         // The list is pushed far right here and again every frame for showContent seconds; Snap in
         // Update then brings it back to the first slot.
@@ -306,7 +305,7 @@ public class Location : UIElement {
     }
 
     private void Accept() {
-        if (Player.player.tutorial == 0) {
+        if (Player.player.tutorial == Tutorial.none) {
             Player.player.TutorialStep(8);
         }
         pointer.SetActive(false);
@@ -345,7 +344,7 @@ public class Location : UIElement {
                 // With no energy item in stock, this fixed item ID is offered so it can be bought.
                 energyitem = "500001";
             }
-            int hasitem = Player.player.GetItemCount(energyitem);
+            int ownedCount = Player.player.GetItemCount(energyitem);
             string desc = LocalizedString.Localize("notenoughenergy");
             mapInterface.InitWindow("gui_iteminfo", delegate {
                 Iteminfo.wnd.Show(energyitem, true, delegate {
@@ -384,7 +383,7 @@ public class Location : UIElement {
                             Accept();
                         }));
                     }
-                }, "msgboxno", (hasitem > 0) ? "energyuse" : "timeoutbuy", LocalizedString.Localize("notenoughenergyheader"), desc);
+                }, "msgboxno", (ownedCount > 0) ? "energyuse" : "timeoutbuy", LocalizedString.Localize("notenoughenergyheader"), desc);
             }, "Canvas");
         } else {
             // Setting close lets t in Update pass 1; the popup slides back up and hides once t

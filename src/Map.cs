@@ -80,7 +80,7 @@ public class Map : MonoBehaviour
 	void Start () 
 	{
 		ui=MapInterface.wnd;
-		if(Player.player.tutorial<5){
+		if(Player.player.tutorial<Tutorial.bca1){
 			Player.player.TutorialStep(0);
 		}
 
@@ -189,19 +189,19 @@ public class Map : MonoBehaviour
 		foreach (Transform item in path.transform) {
 			if (item.name.Contains ("node")) {
 				string[] separator = {"_"};
-				string[] pageparams = item.name.Split(separator,StringSplitOptions.RemoveEmptyEntries);
+				string[] nameParts = item.name.Split(separator,StringSplitOptions.RemoveEmptyEntries);
 
 				var node = new MapNode ();
 				node.self = item.gameObject;
 				node.self.SetActive (false);
 
-				node.id=int.Parse (pageparams[1]);
+				node.id=int.Parse (nameParts[1]);
 				node.nextId = new List<int> ();
 				node.next = new List<MapNode>();
-				if(pageparams.Length>=2){
+				if(nameParts.Length>=2){
 
-					for(int i=2;i<pageparams.Length;i++){
-						int nId=int.Parse (pageparams [i]);
+					for(int i=2;i<nameParts.Length;i++){
+						int nId=int.Parse (nameParts [i]);
 						node.nextId.Add (nId);
 					}
 				}
@@ -242,8 +242,8 @@ public class Map : MonoBehaviour
 
 	Vector3 GetTalismanPosition(int id){
 		Vector3 pos=new Vector3();
-		int n1 = 1;
-		int n2 = 1;
+		int leftStep = 1;
+		int rightStep = 1;
 		// Slots alternate around the basement: 0 at the centre, odd ids step left and even ids
 		// step right, 2 units per step. For example, id 3 is 4 units left and id 4 is 4 units
 		// right, both 0.1 down. Only the last pass of the loop sets the result.
@@ -251,9 +251,9 @@ public class Map : MonoBehaviour
 			pos = basement.transform.position;
 			if (i > 0) {
 				if (i % 2 > 0)  {
-					pos += Vector3.left * n1++ * 2f;
+					pos += Vector3.left * leftStep++ * 2f;
 				} else {
-					pos += Vector3.right * n2++ * 2f;
+					pos += Vector3.right * rightStep++ * 2f;
 				}
 			}
 			pos += Vector3.down * 0.1f;
@@ -504,17 +504,17 @@ public class Map : MonoBehaviour
 
 		// A quest uid resolves to the location it points at and records its item. Any other string
 		// is used as a location name directly.
-		var oldLocation=location;
+		var targetLocation=location;
 		foreach (DataTypes.Quests item in Data.quests) {
-			if (item.uid == oldLocation) {
-				oldLocation = item.lookin;
+			if (item.uid == targetLocation) {
+				targetLocation = item.lookin;
 				nextItemToFind = item.find;
 			}
 
 		}
 
 		foreach (Transform item in map.transform) {
-			if (item.name ==oldLocation ) {
+			if (item.name ==targetLocation ) {
 				
 				var go=GameObject.Instantiate(taskpointer);
 				go.transform.SetParent(item.transform);
@@ -522,7 +522,7 @@ public class Map : MonoBehaviour
 				go.AddComponent<FloatingObject>();
 				// Outside the first tutorial step the pointer fades after 3 seconds; during it the
 				// pointer stays.
-				if(Player.player.tutorial!=0){
+				if(Player.player.tutorial!=Tutorial.none){
 					var fader=go.AddComponent<Fader>();
 					fader.delay=3.0f;
 					fader.Restart();
@@ -541,21 +541,21 @@ public class Map : MonoBehaviour
 		if (start >= str.Length)
 			return;
 		string[] separator = {":"};
-		string[] pageparams = str [start].Split (separator,StringSplitOptions.RemoveEmptyEntries);
+		string[] actionParts = str [start].Split (separator,StringSplitOptions.RemoveEmptyEntries);
 
-		if (pageparams [0] == "diary") {
+		if (actionParts [0] == "diary") {
 			if (ui != null)
 				ui.show = false;
 
 			// A bare "diary" resets the diary to pages 0 and 1. "diary:N" adds page N.
-			if(pageparams.Length==1){
+			if(actionParts.Length==1){
 				Player.player.diary=1;
 				Player.player.diaryPages.Clear();
 				Player.player.diaryPages.Add(0);
 				Player.player.diaryPages.Add(1);
 			}else{
 				Player.player.diary++;
-				Player.player.diaryPages.Add(int.Parse(pageparams[1]));
+				Player.player.diaryPages.Add(int.Parse(actionParts[1]));
 			}
 
 			ui.InitWindow ("diary", () => { 
@@ -574,18 +574,18 @@ public class Map : MonoBehaviour
 		}
 
 
-		if (pageparams [0] == "dialog") {
+		if (actionParts [0] == "dialog") {
 			if (ui != null)
 				ui.show = false;
 
-			if(pageparams[1]!=null){
+			if(actionParts[1]!=null){
 				ui.InitWindow ("gui_quest", () => { 
-					QuestTalk.wnd.Show (ui, pageparams[1], true,()=>{
+					QuestTalk.wnd.Show (ui, actionParts[1], true,()=>{
 						foreach(DataTypes.Dialogs d in Data.dialogs){
-							if(d.id==pageparams[1]){
-								string[] pp=d.activate.Split(separator,StringSplitOptions.RemoveEmptyEntries);
-								if(pp[0]=="quest"){
-									Player.player.AddQuest(pp[1]);
+							if(d.id==actionParts[1]){
+								string[] activateParts=d.activate.Split(separator,StringSplitOptions.RemoveEmptyEntries);
+								if(activateParts[0]=="quest"){
+									Player.player.AddQuest(activateParts[1]);
 									Player.player.Save();
 								}
 							}
@@ -891,36 +891,36 @@ public class Map : MonoBehaviour
 			}
 		}
 		if (newQuests.Count > 0) {
-			int testLevel = -1;
+			int questIndex = -1;
 			bool updateLogicAfter = false;
 			int highestLvl = 0;
 			for (int i = 0; i < newQuests.Count; i++) {
 				foreach (DataTypes.Quests data in Data.quests) {
 					if (data.find != "facebook" &&  data.uid == newQuests [i] && data.type == "find") {
 						if (Player.player.SceneAvailable(data.lookin) || newLevel) {
-							testLevel = i;
+							questIndex = i;
 							break;
 						}
 					}
 					if (data.uid == newQuests [i] && data.type == "talk" && data.find != "facebook") {
 						updateLogicAfter = true;
-						testLevel = i;
+						questIndex = i;
 						break;
 					}
 				}
-				if (testLevel != -1) {
+				if (questIndex != -1) {
 					break;
 				}
 			}
 			// A level-up with no presentable quest still applies the level and redraws the map at
 			// once.
-			if (testLevel == -1 && newLevel) {
+			if (questIndex == -1 && newLevel) {
 				UpdateLocations ();
 				Player.player.lvl++;
 				Player.player.Save ();
-			} else if (testLevel != -1) {
+			} else if (questIndex != -1) {
 				foreach (DataTypes.Quests quest in Data.quests) {
-					if (quest.uid == newQuests [testLevel]) {
+					if (quest.uid == newQuests [questIndex]) {
 						base.StartCoroutine (waitThenCallback (waitTime, () => {
 							if (newLevel) {
 								Player.player.lvl++;
@@ -1008,8 +1008,7 @@ public class Map : MonoBehaviour
 
 				bool ok = false;
 				foreach(var item in Player.player.activeQuests){
-					var find=Data.quests.ContainsKey(item);
-					if(find){
+					if(Data.quests.ContainsKey(item)){
 						if(Data.quests[item].lookin==dt.uid){
 							ok=true;
 							break;
@@ -1022,7 +1021,7 @@ public class Map : MonoBehaviour
 				// Only locations with an active quest get a collider and so respond to taps.
 				// During the early tutorial steps and after the game is finished, every location
 				// does.
-				if (ok || Player.player.tutorial<6) {
+				if (ok || Player.player.tutorial<Tutorial.bca3) {
 					s.AddComponent (typeof(BoxCollider2D));
 				}
 
@@ -1031,23 +1030,23 @@ public class Map : MonoBehaviour
 				int anomaly=0;
 				// Every 10 progress points moves one row in Data.difficulty. For example, progress
 				// 37 uses row 3. Progress past the table picks a random row and uses mode 5.
-				int newpr=((int)(pr/10.0f));
-				if (newpr >= Data.difficulty.Length) {
-					newpr = UnityEngine.Random.Range(0,Data.difficulty.Length);
+				int difficultyRow=((int)(pr/10.0f));
+				if (difficultyRow >= Data.difficulty.Length) {
+					difficultyRow = UnityEngine.Random.Range(0,Data.difficulty.Length);
 					mode = 5;
 				}else{
-					if(Data.difficulty[newpr].type=="abc"){
+					if(Data.difficulty[difficultyRow].type=="abc"){
 						mode=0;
 					}
 
-					if(Data.difficulty[newpr].type=="sil"){
+					if(Data.difficulty[difficultyRow].type=="sil"){
 						mode=1;
 					}
 
-					if(Data.difficulty[newpr].type=="bca"){
+					if(Data.difficulty[difficultyRow].type=="bca"){
 						mode=2;
 					}
-					anomaly=Data.difficulty[newpr].anomaly;
+					anomaly=Data.difficulty[difficultyRow].anomaly;
 				}
 				// A fixed scene mode overrides the difficulty mode (stored one-based) and removes
 				// the anomaly.
@@ -1055,34 +1054,34 @@ public class Map : MonoBehaviour
 					mode = dt.mode-1;
 					anomaly = 0;
 				}
-				int level;
-				level=1;
+				int tier;
+				tier=1;
 				// The label tier is 1 plus one per 100 begun past the first 100, capped at 4, as in
 				// the win window: 100 stays tier 1, 200 gives tier 2 and 250 gives tier 3.
 				while (pr > 100) {
 					pr -= 100;
-					level++;
-					if (level > 4)
-						level = 4;
+					tier++;
+					if (tier > 4)
+						tier = 4;
 				}
 				// Scenes with unlock 0 or below get no label. Scenes still locked at the player's
 				// level get tier 0, drawn at half opacity with no mode icon.
 				if (dt.unlock <= 0) {
-					level = -1;
+					tier = -1;
 				}
 				if(Player.player.lvl< dt.unlock)
 				{
-					level=0;
+					tier=0;
 				}
 
-				if(level>=0 && ok){
-					var scale = s.GetComponent<SpriteRenderer> ().bounds.size.y;
-					var lbl = GameObject.Instantiate (labels [level]);
+				if(tier>=0 && ok){
+					var markerHeight = s.GetComponent<SpriteRenderer> ().bounds.size.y;
+					var lbl = GameObject.Instantiate (labels [tier]);
 					lbl.SetActive (true);
 
 					lbl.transform.SetParent (map.transform);
 					lbl.transform.position = s.transform.position;
-					lbl.transform.position += Vector3.down * scale / 2f; 
+					lbl.transform.position += Vector3.down * markerHeight / 2f; 
 
 
 					var lt = GameObject.Instantiate (levellabel);
@@ -1092,22 +1091,22 @@ public class Map : MonoBehaviour
 					var lttm=lt.GetComponent<TextMesh> ();
 					lttm.text = LocalizedString.Localize (dt.name, false);
 
-					if (level == 0) {
+					if (tier == 0) {
 						var c = lttm.color;
 						c.a *= 0.5f;
 						lttm.color = c;
 					}
 
-					var w1 = lt.GetComponent<Renderer> ().bounds.extents.x;
-					var w2 = lbl.GetComponent<SpriteRenderer> ().bounds.extents.x*0.80f;
+					var textHalfWidth = lt.GetComponent<Renderer> ().bounds.extents.x;
+					var maxTextHalfWidth = lbl.GetComponent<SpriteRenderer> ().bounds.extents.x*0.80f;
 					// Long names are scaled down to fit in 80% of the label's width.
-					if (w1 > w2) {
-						float ns = w2 / w1;
-						lt.transform.localScale *= ns;
+					if (textHalfWidth > maxTextHalfWidth) {
+						float fitScale = maxTextHalfWidth / textHalfWidth;
+						lt.transform.localScale *= fitScale;
 					}
 
-					if (level > 0) {
-						var modelabelw = lbl.GetComponent<SpriteRenderer>().bounds.size.x;
+					if (tier > 0) {
+						var labelWidth = lbl.GetComponent<SpriteRenderer>().bounds.size.x;
 						var mode_lbl = GameObject.Instantiate (modes [mode]);
 						mode_lbl.SetActive (true);
 						mode_lbl.transform.SetParent (map.transform);
@@ -1119,7 +1118,7 @@ public class Map : MonoBehaviour
 							anomaly_lbl.SetActive (true);
 							anomaly_lbl.transform.SetParent (map.transform);
 							anomaly_lbl.transform.position = s.transform.position;
-							anomaly_lbl.transform.position += Vector3.right*(modelabelw*0.5f-anomaly_lbl.GetComponent<SpriteRenderer>().bounds.size.x*0.5f);
+							anomaly_lbl.transform.position += Vector3.right*(labelWidth*0.5f-anomaly_lbl.GetComponent<SpriteRenderer>().bounds.size.x*0.5f);
 						}
 					}
 				}
@@ -1164,29 +1163,29 @@ public class Map : MonoBehaviour
 			return;
 		// Events are shown at most once every 15 minutes, using the saved binary time.
 		if (Player.player.lastEventShownTime != 0) {
-			var cT = System.DateTime.FromBinary (Player.player.lastEventShownTime).AddMinutes (15);
-			var bT = System.DateTime.Now;
-			if (System.DateTime.Compare (cT, bT) > 0) {
+			var nextEventTime = System.DateTime.FromBinary (Player.player.lastEventShownTime).AddMinutes (15);
+			var now = System.DateTime.Now;
+			if (System.DateTime.Compare (nextEventTime, now) > 0) {
 				return;
 			}
 		}
-		List<string> elids = new List<string> ();
+		List<string> eventIds = new List<string> ();
 		foreach (GameEvent ev in Player.player.activeEvents) {
 			foreach (DataTypes.Events evd in Data.events) {
 				if (ev.id == evd._event) {
 					if (Player.player.lvl >= evd.minLvl) {
 						if (!ev.complete) {
 							if (Player.player.prefferedEvent.Length == 0 || Player.player.prefferedEvent == ev.id) {
-								elids.Add (ev.id);
+								eventIds.Add (ev.id);
 							}
 						}
 					}
 				}
 			}
 		}
-		if (elids.Count > 0) {
+		if (eventIds.Count > 0) {
 			Player.player.lastEventShownTime = System.DateTime.Now.ToBinary();
-			ShowEvent (elids [UnityEngine.Random.Range(0,elids.Count)]);
+			ShowEvent (eventIds [UnityEngine.Random.Range(0,eventIds.Count)]);
 		}
 		Player.player.prefferedEvent = "";
 		Player.player.eventShown = true;
@@ -1199,7 +1198,7 @@ public class Map : MonoBehaviour
 		// under 3 gives a count of 0, which makes the wait infinite, but the loop then does not
 		// run.
 		int count = amount / 3;
-			float wt = 1.0f / (float)count;
+			float wt = 1.0f / count;
 			if (wt > 0.1f)
 				wt = 0.1f;
 			for (int i = 0; i < count; i++) {
@@ -1229,7 +1228,7 @@ public class Map : MonoBehaviour
 				Vector3 wp = Camera.main.ScreenToWorldPoint (Input.mousePosition);
 				RaycastHit2D hit = Physics2D.Raycast (wp, Vector2.zero);
 				if (hit != null && hit.collider!=null && hit.collider.gameObject == activeLetterObj) {
-					if (Player.player.tutorial == 0) {
+					if (Player.player.tutorial == Tutorial.none) {
 						Player.player.TutorialStep (1);
 					}
 					letters.SetActive (false);
@@ -1277,9 +1276,9 @@ public class Map : MonoBehaviour
 									Player.player.Save ();
 									// Picks one of track2 to track6 as the scene's music, e.g.
 									// Range 37 gives 37 % 5 + 2 = track4.
-									string scene="track"+((UnityEngine.Random.Range(0,100)%5)+2);
+									string music="track"+((UnityEngine.Random.Range(0,100)%5)+2);
 									Player.player.StartNewQuestFromLocation(sc.uid);
-									loader.ChangeScene ("ho"+sc.uid,scene,"");
+									loader.ChangeScene ("ho"+sc.uid,music,"");
 									AudioManager.Sfx("build");
 									break;
 								}

@@ -117,8 +117,8 @@ public class MapInterface : UIElement {
         opacityList.Add (transform.Find ("events").GetComponent<CanvasGroup> ());
         opacityList.Add (transform.Find ("avatar").GetComponent<CanvasGroup> ());
         // Players who have not reached tutorial step 5 restart the tutorial from 0.
-        if (Player.player.tutorial < 5) {
-            Player.player.tutorial = 0;
+        if (Player.player.tutorial < Tutorial.bca1) {
+            Player.player.tutorial = Tutorial.none;
         }
         blocker = transform.Find ("blocker").gameObject;
         blocker.gameObject.SetActive (false);
@@ -430,7 +430,7 @@ public class MapInterface : UIElement {
                 fnc();
             }
 
-            if (Player.player.tutorial == 0) {
+            if (Player.player.tutorial == Tutorial.none) {
             	Player.player.TutorialStep (2);
             }
         });
@@ -582,24 +582,19 @@ public class MapInterface : UIElement {
                     addedQuests.Add (uid);
                 } else if (quest.uid == uid && Player.player.SceneAvailable (quest.lookin)) {
                     qcount++;
-                    GameObject avatarSprite = charactersIcons.Find (quest.avatar).gameObject;
-                    GameObject avatarSpriteShadow = charactersIcons.Find ("shadow").gameObject;
+                    GameObject avatarIcon = charactersIcons.Find (quest.avatar).gameObject;
+                    GameObject shadowIcon = charactersIcons.Find ("shadow").gameObject;
                     // Each shown quest registers its character on the map twice: once keyed by
                     // avatar, once keyed by the item to find.
-                    map.AddCharacter (avatarSprite.GetComponent<Image> ().sprite, quest.avatar, quest.avatar, avatarSpriteShadow.GetComponent<Image> ().sprite);
-                    GameObject itm = null;
-                    string itm_image = quest.find;
-                    itm_image = quest.avatar;
-                    {
-                        itm = (GameObject)Instantiate (charactersIcons.Find (itm_image).gameObject);
-                    }
+                    map.AddCharacter (avatarIcon.GetComponent<Image> ().sprite, quest.avatar, quest.avatar, shadowIcon.GetComponent<Image> ().sprite);
+                    GameObject itm = Instantiate (charactersIcons.Find (quest.avatar).gameObject);
                     itm.SetActive (true);
                     itm.AddComponent<CanvasGroup> ();
-                    map.AddCharacter (itm.GetComponent<Image> ().sprite, itm_image, quest.find, avatarSpriteShadow.GetComponent<Image> ().sprite);
+                    map.AddCharacter (itm.GetComponent<Image> ().sprite, quest.avatar, quest.find, shadowIcon.GetComponent<Image> ().sprite);
                     if (quest.type == "banish") {
                         // Banish quests get a floating "new task" badge offset 200 units to the
                         // right of the icon.
-                        GameObject nt = (GameObject)Instantiate (newtask);
+                        GameObject nt = Instantiate (newtask);
                         nt.name = newtask.name;
                         nt.SetActive (true);
                         nt.transform.SetParent (itm.transform);
@@ -658,11 +653,11 @@ public class MapInterface : UIElement {
         // The remembered list is what the next frame compares against to decide whether to rebuild
         // again.
         activeQuests = addedQuests;
-        Vector2 vv = content.GetComponent<RectTransform> ().sizeDelta;
+        Vector2 contentSize = content.GetComponent<RectTransform> ().sizeDelta;
         // The height here counts only slots actually created in this rebuild. For example, 2
         // quests give 534.
-        vv.y = qcount * 217+100;
-        content.GetComponent<RectTransform> ().sizeDelta = vv;
+        contentSize.y = qcount * 217+100;
+        content.GetComponent<RectTransform> ().sizeDelta = contentSize;
     }
 
     void UpdateEvents () {
@@ -709,12 +704,13 @@ public class MapInterface : UIElement {
         prevExp = Player.player.exp;
         transform.Find ("avatar/lvl").GetComponent<Text> ().text = Player.player.lvl.ToString ();
         transform.Find ("avatar/exp").GetComponent<Text> ().text = string.Empty + Player.player.exp + "/" + Player.player.CalcMaxExp (-1);
-        // The bar shows progress within the current level. With a = 100, b = 200 and 150 exp,
-        // scale is half the default x. When b is not above a, the bar is left unchanged.
-        int a = Player.player.CalcMaxExp (Player.player.lvl - 1);
-        int b = Player.player.CalcMaxExp (Player.player.lvl);
-        if (b > a) {
-            float scale = defExpBarScale.x * (Player.player.exp - a) / (b - a);
+        // The bar shows progress within the current level. With levelStartExp = 100, levelEndExp =
+        // 200 and 150 exp, scale is half the default x. When levelEndExp is not above
+        // levelStartExp, the bar is left unchanged.
+        int levelStartExp = Player.player.CalcMaxExp (Player.player.lvl - 1);
+        int levelEndExp = Player.player.CalcMaxExp (Player.player.lvl);
+        if (levelEndExp > levelStartExp) {
+            float scale = defExpBarScale.x * (Player.player.exp - levelStartExp) / (levelEndExp - levelStartExp);
             if (scale < 0) {
                 scale = 0.0f;
             }
@@ -739,7 +735,7 @@ public class MapInterface : UIElement {
             transform.Find ("funds/crystalcount").GetComponent<ElasticZoom> ().Zoom ();
         }
         prevGold = Player.player.coins;
-        prevCrystals = Player.player.crystals; ;
+        prevCrystals = Player.player.crystals;
     }
 
     public void ShowLocation (string loc = "")

@@ -66,7 +66,7 @@ public class NewLevel : UIElement
 
         this.gameObject.SetActive(true);
 
-        GameObject pref = transform.Find("slot").gameObject;
+        GameObject slotPrefab = transform.Find("slot").gameObject;
         GameObject content = transform.Find("content").gameObject;
         // Removes slots left from an earlier Show.
         foreach (Transform ch in content.transform)
@@ -85,7 +85,7 @@ public class NewLevel : UIElement
         }
         float height = 100;
         float width = 150;
-        Vector3 pos = pref.transform.position + Vector3.left * ((count - 1) * width / 2);
+        Vector3 pos = slotPrefab.transform.position + Vector3.left * ((count - 1) * width / 2);
         foreach (DataTypes.Scenes s in Data.scenes)
         {
             if (s.unlock == Player.player.lvl)
@@ -98,15 +98,15 @@ public class NewLevel : UIElement
                     // without a sprite get neither a slot nor progress.
                     Player.player.AddAchievementProgress("locations", 1);
 
-                    GameObject slot = Instantiate(pref);
+                    GameObject slot = Instantiate(slotPrefab);
                     slot.transform.SetParent(content.transform);
                     slot.GetComponent<Image>().sprite = sprite;
 
                     RectTransform trans = slot.GetComponent<RectTransform>();
                     // Slot height is fixed at 110 and width follows the sprite's aspect ratio; for
                     // example, a 200x100 sprite gives 220x110.
-                    float scale = sprite.rect.width / sprite.rect.height;
-                    trans.sizeDelta = new Vector2(height * 1.1f * scale, height * 1.1f);
+                    float aspect = sprite.rect.width / sprite.rect.height;
+                    trans.sizeDelta = new Vector2(height * 1.1f * aspect, height * 1.1f);
 
                     Button btn = slot.AddComponent<Button>();
                     slot.transform.position = pos;

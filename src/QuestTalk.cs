@@ -18,7 +18,7 @@ public class QuestTalk : UIElement {
 	private bool dialog = false;
 	private string uid;
 	List<GameObject> characters;
-	GameObject quest,talk,banish,questhint,questitem,questdesc;
+	GameObject questPanel,talkPanel,banish,questhint,questitem,questdesc;
 	UnityAction accept,closefnc;
 	Vector3 questImgDefaultPosition;
 	DataTypes.Quests currentQuest;
@@ -29,7 +29,7 @@ public class QuestTalk : UIElement {
 	void Start() {
 		// Off-screen start point for the quest image, one screen width to the left of its laid-out
 		// spot.
-		questImgDefaultPosition = transform.Find("quest/questimg").position+Vector3.left*(float)Camera.main.pixelWidth;
+		questImgDefaultPosition = transform.Find("quest/questimg").position+Vector3.left*Camera.main.pixelWidth;
 		pointer = transform.Find("pointer").gameObject;
 		pointerquest = transform.Find("pointerquest").gameObject;
 		pointer.SetActive(false);
@@ -53,9 +53,9 @@ public class QuestTalk : UIElement {
 		questclose.onClick.AddListener(delegate { OK(); });
 		// The close button appears only once the tutorial value is non-zero, so tutorial quests
 		// can only be accepted.
-		questclose.gameObject.SetActive (Player.player.tutorial != 0);
-		quest = transform.Find("quest").gameObject;
-		talk = transform.Find("talk").gameObject;
+		questclose.gameObject.SetActive (Player.player.tutorial != Tutorial.none);
+		questPanel = transform.Find("quest").gameObject;
+		talkPanel = transform.Find("talk").gameObject;
 		characters = new List<GameObject>();
 		Transform ch = transform.Find("characters");
 		foreach (Transform t in ch) {
@@ -86,26 +86,26 @@ public class QuestTalk : UIElement {
 				return;
 			}
 		}
-		UnityEngine.Object avRes = Resources.Load ("characters/"+avatar);
-		if (avRes != null) {
+		UnityEngine.Object avatarPrefab = Resources.Load ("characters/"+avatar);
+		if (avatarPrefab != null) {
 			Transform ch = transform.Find("characters");
-			GameObject nav = Instantiate(avRes) as GameObject;
-			Vector3 oldScale = nav.transform.localScale;
+			GameObject avatarObject = Instantiate(avatarPrefab) as GameObject;
+			Vector3 oldScale = avatarObject.transform.localScale;
 			// Prefab coordinates are authored for a 1536-pixel-high screen and scaled to the
 			// current height; for example at 768 pixels high, x = 400 becomes 200 minus the screen
 			// width.
-			float x = nav.transform.position.x*(Camera.main.pixelHeight/1536f)-Camera.main.pixelWidth;
-			float y = nav.transform.position.y*(Camera.main.pixelHeight/1536f);
-			nav.transform.position = new Vector2(x,y);
-			Vector3 oldPosition = nav.transform.position;
-			nav.transform.SetParent(ch);
+			float x = avatarObject.transform.position.x*(Camera.main.pixelHeight/1536f)-Camera.main.pixelWidth;
+			float y = avatarObject.transform.position.y*(Camera.main.pixelHeight/1536f);
+			avatarObject.transform.position = new Vector2(x,y);
+			Vector3 oldPosition = avatarObject.transform.position;
+			avatarObject.transform.SetParent(ch);
 			// Lines up the new character with characters[1], so at least two characters must
 			// already exist under "characters".
-			nav.transform.position = new Vector2(characters[1].transform.position.x,y);
-			nav.transform.localScale = oldScale;
-			nav.SetActive(true);
-			nav.name = avatar;
-			characters.Add(nav);
+			avatarObject.transform.position = new Vector2(characters[1].transform.position.x,y);
+			avatarObject.transform.localScale = oldScale;
+			avatarObject.SetActive(true);
+			avatarObject.name = avatar;
+			characters.Add(avatarObject);
 		}
 	}
 	/// <summary>
@@ -117,12 +117,12 @@ public class QuestTalk : UIElement {
 		panel = thePanel;
 		// While paused during the tutorial, a second popup is ignored; panel is still replaced
 		// first.
-		if(Player.player.pause&&Player.player.tutorial>0)return;
+		if(Player.player.pause&&Player.player.tutorial>Tutorial.none)return;
 		disableScroll = false;
 		dialog = theDialog;
 		uid = theUid;
-		pointer.SetActive (dialog&&Player.player.tutorial==0);
-		pointerquest.SetActive (!dialog&&Player.player.tutorial==0);
+		pointer.SetActive (dialog&&Player.player.tutorial==Tutorial.none);
+		pointerquest.SetActive (!dialog&&Player.player.tutorial==Tutorial.none);
 		Player.player.pause = true;
 		currentQuest = null;
 		DataTypes.Quests quest = null;
@@ -142,22 +142,21 @@ public class QuestTalk : UIElement {
 		}
 		if (quest != null) currentQuest = quest;
 		string txt = string.Empty;
-		GameObject panelX=null;
+		GameObject shownPanel=null;
 		if (dialog) {
-			panelX = talk;
-			text = panelX.transform.Find ("list/viewport/text").gameObject;
-			listWindow = panelX.transform.Find ("list").gameObject;
-			talk.SetActive (true);
-			// this.quest is the quest panel object; the local quest holds the quest data.
-			this.quest.SetActive (false);
+			shownPanel = talkPanel;
+			text = shownPanel.transform.Find ("list/viewport/text").gameObject;
+			listWindow = shownPanel.transform.Find ("list").gameObject;
+			talkPanel.SetActive (true);
+			questPanel.SetActive (false);
 			foreach (GameObject g in characters)
 				g.SetActive (false);
 			foreach (DataTypes.Dialogs d in Data.dialogs) {
 				if (d.id == uid) {
 					ShowCharacter (d.avatar);
 					txt = LocalizedString.Localize ("dialog_" + uid + "_text");
-					talk.transform.Find ("ok/text").GetComponent<Text> ().text = LocalizedString.Localize ("dialog_" + uid + "_button");
-					talk.transform.Find ("social").gameObject.SetActive (false);
+					talkPanel.transform.Find ("ok/text").GetComponent<Text> ().text = LocalizedString.Localize ("dialog_" + uid + "_button");
+					talkPanel.transform.Find ("social").gameObject.SetActive (false);
 					transform.Find ("questcharacter/charactername").GetComponent<Text> ().text = LocalizedString.Localize ("avatar_" + d.avatar + "_name");
 					if (transform.Find (d.avatar) != null)
 						transform.Find (d.avatar).gameObject.SetActive (true);
@@ -165,50 +164,50 @@ public class QuestTalk : UIElement {
 				}
 			}
 		}  else {
-			panelX = this.quest;
-			text = panelX.transform.Find ("list/viewport/text").gameObject;
-			listWindow = panelX.transform.Find ("list").gameObject;
+			shownPanel = questPanel;
+			text = shownPanel.transform.Find ("list/viewport/text").gameObject;
+			listWindow = shownPanel.transform.Find ("list").gameObject;
 			if (quest == null)
 				quest = Player.player.FindFirstQuestByAvatar (uid);
 			if (quest != null) {
 				currentQuest = quest;
 				if (quest.type != "talk") {
-					panelX = this.quest;
-					talk.SetActive (false);
-					this.quest.SetActive (true);
+					shownPanel = questPanel;
+					talkPanel.SetActive (false);
+					questPanel.SetActive (true);
 					txt = LocalizedString.Localize ("quest_" + quest.uid + "_text");
 				} else {
-					panelX = talk;
-					talk.SetActive (true);
-					this.quest.SetActive (false);
+					shownPanel = talkPanel;
+					talkPanel.SetActive (true);
+					questPanel.SetActive (false);
 					txt = LocalizedString.Localize ("quest_" + quest.uid + "_text");
-					talk.transform.Find ("ok/text").GetComponent<Text> ().text = LocalizedString.Localize ("quest_" + quest.uid + "_button");
+					talkPanel.transform.Find ("ok/text").GetComponent<Text> ().text = LocalizedString.Localize ("quest_" + quest.uid + "_button");
 					// Social quests use the "listsocial" scroll area, except the "rate" quest,
 					// which keeps the plain list.
 					bool isSocial = currentQuest != null && currentQuest.lookin == "social" && currentQuest.find != "rate";
 					if (isSocial) {
-						text = panelX.transform.Find ("listsocial/viewport/text").gameObject;
-						listWindow = panelX.transform.Find ("listsocial").gameObject;
-						panelX.transform.Find ("listsocial").gameObject.SetActive (true);
-						panelX.transform.Find ("list").gameObject.SetActive (false);
+						text = shownPanel.transform.Find ("listsocial/viewport/text").gameObject;
+						listWindow = shownPanel.transform.Find ("listsocial").gameObject;
+						shownPanel.transform.Find ("listsocial").gameObject.SetActive (true);
+						shownPanel.transform.Find ("list").gameObject.SetActive (false);
 					} else {
-						text = panelX.transform.Find ("list/viewport/text").gameObject;
-						listWindow = panelX.transform.Find ("list").gameObject;
-						panelX.transform.Find ("listsocial").gameObject.SetActive (false);
-						panelX.transform.Find ("list").gameObject.SetActive (true);
+						text = shownPanel.transform.Find ("list/viewport/text").gameObject;
+						listWindow = shownPanel.transform.Find ("list").gameObject;
+						shownPanel.transform.Find ("listsocial").gameObject.SetActive (false);
+						shownPanel.transform.Find ("list").gameObject.SetActive (true);
 					}
-					talk.transform.Find ("social").gameObject.SetActive (isSocial);
+					talkPanel.transform.Find ("social").gameObject.SetActive (isSocial);
 				}
 				ShowCharacter (quest.avatar);
 
-				this.quest.transform.Find ("questname").GetComponent<Text> ().text = LocalizedString.Localize ("quest_" + quest.uid + "_name");
+				questPanel.transform.Find ("questname").GetComponent<Text> ().text = LocalizedString.Localize ("quest_" + quest.uid + "_name");
 				if (quest.lookin == "collections")
 					questhint.GetComponent<Text> ().text = LocalizedString.Localize ("craftcollection")+" "+LocalizedString.Localize("collection_"+quest.find+"_name");
 				else if (Data.scenes.ContainsKey (quest.lookin))
 					questhint.GetComponent<Text> ().text = LocalizedString.Localize ("quest_lookin")+" "+LocalizedString.Localize (Data.scenes [quest.lookin].name);
 
 				questitem.transform.Find ("questitemcount").GetComponent<Text> ().text = LocalizedString.Localize ("youhave") + " " + Player.player.GetItemCount (quest.find);
-				float scaleitem = 1f;
+				float itemScale = 1f;
 				float srot = 0;
 				if (quest.type == "find" || quest.type=="findbanish") {
 					banish.SetActive (false);
@@ -217,7 +216,7 @@ public class QuestTalk : UIElement {
 					questhint.SetActive (true);
 					if (quest.type == "findbanish") {
 						questitem.SetActive (false);
-						scaleitem = 2.5f;
+						itemScale = 2.5f;
 						srot = 40f;
 					}
 				}
@@ -230,7 +229,7 @@ public class QuestTalk : UIElement {
 					questitem.SetActive (true);
 					questdesc.SetActive (true);
 					questhint.SetActive (false);
-					GameObject bswin = this.quest.transform.Find ("banish/list").gameObject;
+					GameObject bswin = questPanel.transform.Find ("banish/list").gameObject;
 					GameObject bscontent = bswin.transform.Find ("viewport/content").gameObject;
 					GameObject bsslot = bswin.transform.Find ("viewport/slot").gameObject;
 					// Slots from a previous Show are destroyed before the new ones are built.
@@ -240,24 +239,24 @@ public class QuestTalk : UIElement {
 					List<string> items = Player.player.questSettings.locationItems;
 					// Each slot adds 150 to the content width, starting from -750. Up to five
 					// items gives zero, so no horizontal scroll; seven items gives 300.
-					int xcontSize = -750;
+					int contentWidth = -750;
 					for (int i = 0; i < items.Count; i++) {
 						Texture2D texitem = Resources.Load ("items/" + items [i]) as Texture2D;
 						if (texitem) {
 							Sprite spriteitem = Sprite.Create (texitem, new Rect (0, 0, texitem.width, texitem.height), new Vector2 ());
 							if (spriteitem != null) {
-								GameObject newslot = (GameObject)Instantiate (bsslot);
+								GameObject newslot = Instantiate (bsslot);
 								newslot.transform.SetParent (bscontent.transform);
 								newslot.GetComponent<Image> ().sprite = spriteitem;
 								RectTransform rt = newslot.GetComponent<RectTransform> ();
 								rt.sizeDelta = new Vector2 (100, 100);
 								newslot.transform.localScale = new Vector3 (1f, 1f, 1f);
-								xcontSize += 150;
-								Button nsb = newslot.AddComponent<Button> ();
+								contentWidth += 150;
+								Button slotButton = newslot.AddComponent<Button> ();
 								// Copied into a local so each button's listener keeps its own item
 								// id, not the loop variable.
 								string itemid = items [i];
-								nsb.onClick.AddListener (() => {
+								slotButton.onClick.AddListener (() => {
 									panel.InitWindow ("gui_iteminfo", delegate {
 										Iteminfo.wnd.Show (itemid, false, null, null, "msgboxok", "locexplore", string.Empty, string.Empty);
 									}, "Canvas");
@@ -265,10 +264,10 @@ public class QuestTalk : UIElement {
 							}
 						}
 					}
-					if (xcontSize < 0) xcontSize = 0;
-					Vector2 csd = bscontent.GetComponent<RectTransform> ().sizeDelta;
-					csd.x = xcontSize;
-					bscontent.GetComponent<RectTransform> ().sizeDelta = csd;
+					if (contentWidth < 0) contentWidth = 0;
+					Vector2 contentSize = bscontent.GetComponent<RectTransform> ().sizeDelta;
+					contentSize.x = contentWidth;
+					bscontent.GetComponent<RectTransform> ().sizeDelta = contentSize;
 				}
 
 				this.transform.Find ("questcharacter/charactername").GetComponent<Text> ().text = LocalizedString.Localize ("avatar_" + quest.avatar + "_name");
@@ -277,11 +276,11 @@ public class QuestTalk : UIElement {
 				Texture2D tex2d = Resources.Load ("items/" + quest.find) as Texture2D;
 				if (tex2d != null) {
 					Sprite sprite = Sprite.Create (tex2d, new Rect (0, 0, tex2d.width, tex2d.height), new Vector2 ());
-					Image img = this.quest.transform.Find ("questimg").GetComponent<Image> ();
+					Image img = questPanel.transform.Find ("questimg").GetComponent<Image> ();
 					img.GetComponent<Image> ().sprite = sprite;
 					// The width is scaled by the texture's aspect ratio so the item keeps its
 					// proportions; findbanish enlarges it by 2.5.
-					img.transform.localScale = new Vector3(((float)sprite.texture.width/sprite.texture.height)*0.7f*scaleitem,0.7f*scaleitem,1f);
+					img.transform.localScale = new Vector3(((float)sprite.texture.width/sprite.texture.height)*0.7f*itemScale,0.7f*itemScale,1f);
 				}
 				if (quest.type == "find" || quest.type=="findbanish") transform.Find ("quest/ok/text").GetComponent<Text> ().text = LocalizedString.Localize ("questok");
 				if (quest.type == "banish") transform.Find ("quest/ok/text").GetComponent<Text> ().text = LocalizedString.Localize ("questbanish");
@@ -362,9 +361,9 @@ public class QuestTalk : UIElement {
 		close = true;
 		pointer.SetActive(false);
 		pointerquest.SetActive(false);
-		if (uid == "40001" && Player.player.tutorial == 0)
+		if (uid == "40001" && Player.player.tutorial == Tutorial.none)
 			Player.player.TutorialStep (4);
-		if (uid == "10001" && Player.player.tutorial == 0)
+		if (uid == "10001" && Player.player.tutorial == Tutorial.none)
 			Player.player.TutorialStep(6);
 		if (uid == "101")
 			Player.player.TutorialStep(9);

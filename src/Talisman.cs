@@ -59,8 +59,7 @@ public class Talisman:UIElement
 		gameObject.SetActive(true);
 
 
-		Text txt=transform.Find("info").GetComponent<Text>();
-		txt.GetComponent<Text>().text=LocalizedString.Localize("item_"+itemid+"_desc");
+		transform.Find("info").GetComponent<Text>().text=LocalizedString.Localize("item_"+itemid+"_desc");
 
 		transform.Find("slot").GetComponent<Image>().sprite=spr;
 
@@ -86,14 +85,14 @@ public class Talisman:UIElement
 			Player.player.pause=false;
 		}
 
-		bool result=false;
+		bool owned=false;
 		foreach(TalismanItem itm in Player.player.talismans)
 		{
 			if(itm.id==uid)
 			{
-				result=true;
-				DateTime clidate=DateTime.FromBinary(itm.time).AddMinutes(Player.player.GetItemTime(itm.id));
-				TimeSpan span=clidate-DateTime.Now;
+				owned=true;
+				DateTime expiryTime=DateTime.FromBinary(itm.time).AddMinutes(Player.player.GetItemTime(itm.id));
+				TimeSpan span=expiryTime-DateTime.Now;
 				// Spans of a day or more show the day count plus one, so 1 day 5 hours shows 2.
 				if(span.Days<1)
 					timeleft.text=string.Format("{0:D2}:{1:D2}:{2:D2}",span.Hours,span.Minutes,span.Seconds);
@@ -102,7 +101,7 @@ public class Talisman:UIElement
 			}
 		}
 		// The item is no longer owned, so the slide-out starts.
-		if(!result)
+		if(!owned)
 		{
 			close=true;
 		}
