@@ -39,9 +39,9 @@ public class CameraControl : MonoBehaviour
         public void NoPan(float t = 0.33f) {
           noPanTimer = t;
         }
-        public void SetZoomBounds(float a, float b) {
-          ZoomBounds[0] = a;
-          ZoomBounds[1] = b;
+        public void SetZoomBounds(float min, float max) {
+          ZoomBounds[0] = min;
+          ZoomBounds[1] = max;
         }
         void Awake()
         {
@@ -110,23 +110,23 @@ public class CameraControl : MonoBehaviour
                   // While paused, the pan anchor tracks the pointer so unpausing causes no jump.
                   lastPanPosition = Input.mousePosition;
                 }
-                // Night mode pans by holding near a screen edge; the rate m scales with screen
+                // Night mode pans by holding near a screen edge; the edge pan rate scales with screen
                 // width relative to 2048 pixels.
                 if (nightMode && Input.GetMouseButton(0)) {
                   var newPanPosition = Input.mousePosition;
                   lastPanPosition = newPanPosition;
-                  var m = UnityEngine.Camera.main.pixelWidth / 2048f * 7;
+                  var edgePanRate = UnityEngine.Camera.main.pixelWidth / 2048f * 7;
                   if (newPanPosition.x < UnityEngine.Camera.main.pixelWidth * 0.1f) {
-                    PanCamera(lastPanPosition - Vector3.left * 3 * m);
+                    PanCamera(lastPanPosition - Vector3.left * 3 * edgePanRate);
                   }
                   if (newPanPosition.x > UnityEngine.Camera.main.pixelWidth * 0.9f) {
-                    PanCamera(lastPanPosition - Vector3.right * 3 * m);
+                    PanCamera(lastPanPosition - Vector3.right * 3 * edgePanRate);
                   }
                   if (newPanPosition.y < UnityEngine.Camera.main.pixelHeight * 0.3f) {
-                    PanCamera(lastPanPosition - Vector3.down * 1.3f * m);
+                    PanCamera(lastPanPosition - Vector3.down * 1.3f * edgePanRate);
                   }
                   if (newPanPosition.y > UnityEngine.Camera.main.pixelHeight * 0.9f) {
-                    PanCamera(lastPanPosition - Vector3.up * 1.3f * m);
+                    PanCamera(lastPanPosition - Vector3.up * 1.3f * edgePanRate);
                   }
                 }
         }
@@ -135,7 +135,7 @@ public class CameraControl : MonoBehaviour
         {
                 // Input blocked: the anchor keeps following the first touch so the pan resumes
                 // smoothly.
-                if (Player.player.tutorial == 0 || !canClick || map) 
+                if (Player.player.tutorial == Tutorial.none || !canClick || map) 
                 {
                          if (Input.touchCount > 0) {
                                  Touch touch = Input.GetTouch(0);
@@ -223,7 +223,7 @@ public class CameraControl : MonoBehaviour
                 if (noPanTimer > 0f) {
                   return;
                 }
-                if (Player.player.tutorial == 0 || !canClick || map) 
+                if (Player.player.tutorial == Tutorial.none || !canClick || map) 
                 {
                          if (Input.GetMouseButton(0))
                          {
@@ -360,11 +360,11 @@ public class CameraControl : MonoBehaviour
                 }
                 // For example, mouse scroll 0.1 becomes offset 0.4 at speed 0.5, giving -0.02 per
                 // step and -0.2 in total.
-                float newSize = -(offset * speed)/10f;
+                float sizeStep = -(offset * speed)/10f;
                 for (int i = 0; i < 10; i++)
                 {
                 float oldSize = cam.orthographicSize;
-                cam.orthographicSize = Mathf.Clamp(cam.orthographicSize+newSize,  ZoomBounds[0], ZoomBounds[1]);
+                cam.orthographicSize = Mathf.Clamp(cam.orthographicSize+sizeStep,  ZoomBounds[0], ZoomBounds[1]);
                 // If a step would show past the bounds, it is undone and zooming stops; during the
                 // intro this size becomes the new max.
                 if (!PanCamera(lastPanPosition, true)) 

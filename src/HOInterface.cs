@@ -170,7 +170,7 @@ public class HOInterface : UIElement
         if (!updateTutorial) return;
 
         updateTutorial = false;
-        if (Player.player.tutorial == 6 && Player.player.GetSetting("zoomhand") != "true")
+        if (Player.player.tutorial == Tutorial.bca3 && Player.player.GetSetting("zoomhand") != "true")
         {
             
             InitWindow("gui_quest", () =>
@@ -284,7 +284,7 @@ public class HOInterface : UIElement
     {
         // Boosters are locked during the tutorial, except the hint button in step 3, which
         // finishing here moves the tutorial on to step 4.
-        if (Player.player.tutorial < 5 && Player.player.tutorial != 3) return;
+        if (Player.player.tutorial < Tutorial.bca1 && Player.player.tutorial != Tutorial.lupa3) return;
         if(Player.player.GetItemCount("900001") > 0)
         {
             // An item is spent only when the scene reports that the booster took effect. The
@@ -292,10 +292,10 @@ public class HOInterface : UIElement
             if(hoscene.HintObject())
             {
                 nextHint = 60;
-                if (Player.player.tutorial == 3)
+                if (Player.player.tutorial == Tutorial.lupa3)
                 {
                     Player.player.TutorialStep(12);
-                    Player.player.tutorial = 4;
+                    Player.player.tutorial = Tutorial.lupa4;
                     if (pointer != null) pointer.gameObject.SetActive(false);
                 }
 
@@ -319,7 +319,7 @@ public class HOInterface : UIElement
 
     public void Booster2(Button btn)
     {
-        if (Player.player.tutorial < 5) return;
+        if (Player.player.tutorial < Tutorial.bca1) return;
         if (Player.player.GetItemCount("900002") > 0)
         {
             if (hoscene.Remove3Objects())
@@ -343,7 +343,7 @@ public class HOInterface : UIElement
 
     public void Booster3(Button btn)
     {
-        if (Player.player.tutorial < 5 ) return;
+        if (Player.player.tutorial < Tutorial.bca1 ) return;
         if (Player.player.GetItemCount("900003") > 0)
         {
             if (hoscene.DisableNightMode())
@@ -368,7 +368,7 @@ public class HOInterface : UIElement
 
     public void Booster4(Button btn = null)
     {
-        if (Player.player.tutorial < 5) return;
+        if (Player.player.tutorial < Tutorial.bca1) return;
         if (Player.player.GetItemCount("900004") > 0)
         {
             
@@ -523,7 +523,7 @@ public class HOInterface : UIElement
         // label (skip 3) next to the harpy.
         if (itemCount > 3) itemCount = 3;
 
-        if (Player.player.questSettings.anomaly == 2)
+        if (Player.player.questSettings.anomaly == Anomaly.hint_first)
         {
             skip = 3;
             if (itemCount > 1) itemCount = 1;
@@ -555,7 +555,7 @@ public class HOInterface : UIElement
                 }
                 items[i].screenName = loc;
             }
-            if(Player.player.questSettings.anomaly == 3)
+            if(Player.player.questSettings.anomaly == Anomaly.reverse_location)
             {
                 // A negative x scale mirrors the label text for anomaly 3.
                 labels[i + skip].transform.localScale = new Vector2(-1, 1);
@@ -565,7 +565,7 @@ public class HOInterface : UIElement
             }
             labels[i + skip].text = items[i].screenName;
 
-            bool overrideText = true;
+            bool showLabel = true;
             if (sil != null && Player.player.questSettings.type == "sil")
             {
                 foreach(GameObject ghost in sil)
@@ -574,7 +574,7 @@ public class HOInterface : UIElement
                     // label, and the label stays hidden.
                     if(ghost.name == items[i].canvasName)
                     {
-                        overrideText = false;
+                        showLabel = false;
                         ghost.transform.position = labels[i + skip].transform.position;
                         ghost.SetActive(true);
                         ghost.transform.SetParent(transform);
@@ -586,7 +586,7 @@ public class HOInterface : UIElement
 
             }
 
-            if (overrideText)
+            if (showLabel)
             {
                 labels[i + skip].gameObject.SetActive(true);
             }
@@ -595,7 +595,7 @@ public class HOInterface : UIElement
         }
         // Progress is the share of items found; for example 3 left of 12 gives a bar scale of
         // 0.75. defaultCount must not be zero.
-        float prog = 1- (float)(items.Count) / (float)(defaultCount);
+        float prog = 1- (float)items.Count / defaultCount;
         hoprogress.transform.localScale = new Vector3(prog, 1, 1);
     }
     
@@ -685,7 +685,7 @@ public class HOInterface : UIElement
             }
         }
 
-        hotimer.SetActive(Player.player.mode == 2);
+        hotimer.SetActive(Player.player.mode == QuestMode.time_limited);
 
 
         shineTimeout -= Time.deltaTime;
@@ -693,7 +693,7 @@ public class HOInterface : UIElement
         // past step 6 and the game is not paused.
         foreach (Button btn in btns)
         {
-            btn.GetComponent<Coffee.UIExtensions.UIShiny>().enabled = shineTimeout < 0 && Player.player.tutorial >= 6 && !Player.player.pause;
+            btn.GetComponent<Coffee.UIExtensions.UIShiny>().enabled = shineTimeout < 0 && Player.player.tutorial >= Tutorial.bca3 && !Player.player.pause;
         }
         if (Input.GetMouseButtonDown(0))
         {
@@ -702,7 +702,7 @@ public class HOInterface : UIElement
 
         UpdateTutorial();
 
-        bool upd = false;
+        bool countsChanged = false;
         for (int i = 0; i < 4; i++)
         {
             // Counts are polled every frame so that purchases or grants made elsewhere refresh the
@@ -710,17 +710,17 @@ public class HOInterface : UIElement
             if (boosterCount[i] != Player.player.GetItemCount("90000" + (i + 1)))
             {
                 boosterCount[i] = Player.player.GetItemCount("90000" + (i + 1));
-                upd = true;
+                countsChanged = true;
             }
         }
-        if (upd)
+        if (countsChanged)
         {
             UpdateBoostersLabels();
         }
 
         if(pointer != null && !Player.player.pause)
         {
-            if (Player.player.tutorial == 3)
+            if (Player.player.tutorial == Tutorial.lupa3)
             {
                 // In tutorial step 3, the pointer appears over the hint button once two items
                 // remain.

@@ -267,9 +267,9 @@ public class HiddenObjectScene : MonoBehaviour
                     {
                         foreach (SceneObject mySceneObject in mySceneObjects)
                         {
-                            float v_max_dist = 2.0f;
-                            float mdist = Vector3.Distance(mySceneObject.obj.transform.position, v.obj.transform.position);
-                            if (mdist < v_max_dist)
+                            float minDistance = 2.0f;
+                            float distance = Vector3.Distance(mySceneObject.obj.transform.position, v.obj.transform.position);
+                            if (distance < minDistance)
                             {
                                 v = null;
                                 break;
@@ -326,7 +326,7 @@ public class HiddenObjectScene : MonoBehaviour
 		Player.player.questSettings.defaultCount = Player.player.questSettings.items.Count;
         // This is the same list object, not a copy, so the swaps below reorder questSettings.items
         // in place.
-        List<HOObject> copy = Player.player.questSettings.items;
+        List<HOObject> items = Player.player.questSettings.items;
         if (Player.player.tutorial != Tutorial.none)
         {
             for (int k = 0; k < 100; k++)
@@ -334,11 +334,11 @@ public class HiddenObjectScene : MonoBehaviour
                 // Range(int, int) excludes its upper bound, so the last element is never picked as
                 // either index and keeps its position. With fewer than 2 items both indices are 0
                 // and nothing moves.
-                int i1 = UnityEngine.Random.Range(0, copy.Count - 1);
-                int i3 = UnityEngine.Random.Range(0, copy.Count - 1);
-                HOObject item = copy[i1];
-                copy[i1] = copy[i3];
-                copy[i3] = item;
+                int first = UnityEngine.Random.Range(0, items.Count - 1);
+                int second = UnityEngine.Random.Range(0, items.Count - 1);
+                HOObject item = items[first];
+                items[first] = items[second];
+                items[second] = item;
             }
         }
         if (night != null)
@@ -393,14 +393,14 @@ public class HiddenObjectScene : MonoBehaviour
             {
                 offset = 1;
             }
-            HOObject go = Player.player.questSettings.items[offset];
-            if (!go.isActive)
+            HOObject target = Player.player.questSettings.items[offset];
+            if (!target.isActive)
             {
-                GameObject hintPrefab = Instantiate(hint);
-                hintPrefab.GetComponent<Hint>().Show(go.gameObject);
+                GameObject hintObject = Instantiate(hint);
+                hintObject.GetComponent<Hint>().Show(target.gameObject);
                 if (night != null)
                 {
-                    night.transform.position = go.gameObject.transform.position;
+                    night.transform.position = target.gameObject.transform.position;
                 }
                 cam.GetComponent<CameraControl>().zoomOutTime = 3.0f;
                 return true;
@@ -616,9 +616,9 @@ public class HiddenObjectScene : MonoBehaviour
                 if (!pointer.activeSelf)
                 {
                     PointerStartFloat(hoObject.gameObject.transform.position + Vector3.up * 0.7f);
-                    GameObject hintPrefab = Instantiate(hint);
-                    hintPrefab.GetComponent<Hint>().Show(hoObject.gameObject);
-                    hintPrefab.GetComponent<ParticleSystem>().Stop();
+                    GameObject hintObject = Instantiate(hint);
+                    hintObject.GetComponent<Hint>().Show(hoObject.gameObject);
+                    hintObject.GetComponent<ParticleSystem>().Stop();
                 }
             }
             else
@@ -670,9 +670,9 @@ public class HiddenObjectScene : MonoBehaviour
                 if (!pointer.activeSelf)
                 {
                     PointerStartFloat(hoObject.gameObject.transform.position + Vector3.up * 0.7f);
-                    GameObject hintPrefab = Instantiate(hint);
-                    hintPrefab.GetComponent<Hint>().Show(hoObject.gameObject);
-                    hintPrefab.GetComponent<ParticleSystem>().Stop();
+                    GameObject hintObject = Instantiate(hint);
+                    hintObject.GetComponent<Hint>().Show(hoObject.gameObject);
+                    hintObject.GetComponent<ParticleSystem>().Stop();
                 }
             }
             else
@@ -729,9 +729,7 @@ public class HiddenObjectScene : MonoBehaviour
             {
                 Vector3 pos = Input.mousePosition;
                 if (pos.y > UnityEngine.Camera.main.pixelHeight * 0.12f) {
-                    Vector3 v = cam.ScreenToWorldPoint(pos);
-                    v = UpdateNightPos(v);
-                    nightPos = v;
+                    nightPos = UpdateNightPos(cam.ScreenToWorldPoint(pos));
                     nightPosTimer = 1.0f;
                     startNightPos = night.transform.position;
                 }
@@ -1011,13 +1009,13 @@ public class HiddenObjectScene : MonoBehaviour
         }
         // The default fly-to target is the bottom centre of the screen. If the object is a visible
         // item, its label position is used instead.
-        Vector3 morgeOffset = new Vector3(cam.pixelWidth / 2.0f, cam.pixelHeight * 0.05f, 0.0f);
+        Vector3 flyTarget = new Vector3(cam.pixelWidth / 2.0f, cam.pixelHeight * 0.05f, 0.0f);
         for (int i = 0; i < hoCount; i++) {
             if (Player.player.questSettings.items[i].gameObject == obj) {
                 if (Player.player.questSettings.anomaly == Anomaly.hint_first) {
-                    morgeOffset = panel.labels[3].transform.position;
+                    flyTarget = panel.labels[3].transform.position;
                 } else {
-				    morgeOffset = panel.labels[i].transform.position;
+				    flyTarget = panel.labels[i].transform.position;
                 }
                 break;
             }
@@ -1030,7 +1028,7 @@ public class HiddenObjectScene : MonoBehaviour
 		float spriteScale = (spriteMax.y - spriteMin.y) / sprite.sprite.rect.height;
         if (hoObject != null)
         {
-			float pixelRatio = (float)UnityEngine.Camera.main.pixelWidth / (float)UnityEngine.Camera.main.pixelHeight;
+			float pixelRatio = (float)UnityEngine.Camera.main.pixelWidth / UnityEngine.Camera.main.pixelHeight;
 			float canvasRatio = 4.0f / 3.0f;
 			// The size is scaled to the pixel aspect ratio relative to a 4:3 canvas, then shrunk
 			// to 90%.
@@ -1049,7 +1047,7 @@ public class HiddenObjectScene : MonoBehaviour
 				hoObject.canvasObj.transform.localScale = canvasScale;
 			}
 
-            hoObject.Move(spritePos, morgeOffset, 1.0f, found);
+            hoObject.Move(spritePos, flyTarget, 1.0f, found);
 		}
         List<GameObject> lootObjects = new List<GameObject>();
         // The drop chance is 49%. A talisman makes the drop certain and doubles it, so it gives 2

@@ -14,7 +14,7 @@ public class Hint : MonoBehaviour
     private float size;
     private float maxDist;
 
-    private GameObject aobj;
+    private GameObject highlight;
     private ParticleSystem ps;
 
     void Start()
@@ -26,13 +26,13 @@ public class Hint : MonoBehaviour
         target = theTarget;
         // The copy is drawn above everything (sorting order 800) with the hint material, and its
         // collider is off so clicks still reach the real item.
-        aobj = Instantiate(target) as GameObject;
-        aobj.transform.SetParent(target.transform.parent);
-        aobj.transform.localScale = target.transform.localScale;
-        aobj.transform.position = target.transform.position;
-        aobj.GetComponent<SpriteRenderer>().sortingOrder = 800;
-        aobj.GetComponent<BoxCollider2D>().enabled = false;
-        aobj.GetComponent<SpriteRenderer>().material = hintMaterial;
+        highlight = Instantiate(target);
+        highlight.transform.SetParent(target.transform.parent);
+        highlight.transform.localScale = target.transform.localScale;
+        highlight.transform.position = target.transform.position;
+        highlight.GetComponent<SpriteRenderer>().sortingOrder = 800;
+        highlight.GetComponent<BoxCollider2D>().enabled = false;
+        highlight.GetComponent<SpriteRenderer>().material = hintMaterial;
 
         start = Camera.main.ScreenToWorldPoint(new Vector2(Camera.main.pixelWidth * 0.75f, Camera.main.pixelHeight * 0.1f));
         start.z = 0;
@@ -49,7 +49,7 @@ public class Hint : MonoBehaviour
 
     private void Update()
     {
-        if(aobj == null)
+        if(highlight == null)
         {
             return;
         }
@@ -63,12 +63,12 @@ public class Hint : MonoBehaviour
 
         t += Time.deltaTime;
 
-        // Here a is the comet's travel time, held at maxTime (2 s) once it arrives, while t keeps
+        // travelTime is held at maxTime (2 s) once the comet arrives, while t keeps
         // running to drive the orbit and the fade.
-        float a = t;
-        if (a > maxTime)
+        float travelTime = t;
+        if (travelTime > maxTime)
         {
-            a = maxTime;
+            travelTime = maxTime;
             float fading = t - maxTime;
             if (fading > 3) fading = 3;
             // This maps 0..3 s past arrival to alpha 1..0; for example 1.5 s past arrival gives
@@ -77,7 +77,7 @@ public class Hint : MonoBehaviour
 
             var main = ps.main;
             Color c = ps.main.startColor.color;
-            if (Player.player.tutorial == 4)
+            if (Player.player.tutorial == Tutorial.lupa4)
             {
                 fading = 1;
             }
@@ -88,18 +88,18 @@ public class Hint : MonoBehaviour
             {
                 // In tutorial step 4 the hint stays, at full alpha, until the item is found, so
                 // the player is never left without a guide.
-                if(Player.player.tutorial != 4 || target.GetComponent<HOObject>().isActive)
+                if(Player.player.tutorial != Tutorial.lupa4 || target.GetComponent<HOObject>().isActive)
                 {
                     currentHint = null;
                     Destroy(gameObject);
-                    Destroy(aobj);
+                    Destroy(highlight);
                 }
             }
         }
 
         // Travels in a straight line from near the bottom-right of the screen to the item over
         // maxTime.
-        Vector3 comet = (end - start) * (a / maxTime) + start;
+        Vector3 comet = (end - start) * (travelTime / maxTime) + start;
         Vector3 firefly = new Vector3(Mathf.Sin(t * 4) * size, Mathf.Cos(t * 4) * size) + end;
 
         // The bias is 1 at launch and 0 on arrival, so the position blends from the comet path

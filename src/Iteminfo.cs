@@ -86,14 +86,14 @@ public class Iteminfo : UIElement
 		transform.position=topPosition;
 		t=0;
 		close=false;
-		string name=LocalizedString.Localize("item_"+itemid+"_name");
-		Text _name=transform.Find("itemname").GetComponent<Text>();
-		_name.text=name;
-		_name.horizontalOverflow=HorizontalWrapMode.Overflow;
-		if(name.Length>20)
-			_name.fontSize=50;
+		string itemName=LocalizedString.Localize("item_"+itemid+"_name");
+		Text nameText=transform.Find("itemname").GetComponent<Text>();
+		nameText.text=itemName;
+		nameText.horizontalOverflow=HorizontalWrapMode.Overflow;
+		if(itemName.Length>20)
+			nameText.fontSize=50;
 		else
-			_name.fontSize=70;
+			nameText.fontSize=70;
 		transform.Find("youhave").GetComponent<Text>().text=LocalizedString.Localize("youhave")+" "+Player.player.GetItemCount(itemid);
 		// Recomputed here as well as in Start so the off-screen start point follows the current
 		// camera height.
@@ -106,17 +106,16 @@ public class Iteminfo : UIElement
 		GameObject text=list.transform.Find("viewport/text").gameObject;
 		// Asking for empty on a missing key keeps the raw key out of the description.
 		string desc=LocalizedString.Localize(("item_"+itemid+"_desc"),true);
-		string[] delimeters_dot=new []{","};
-		string[] delimeters_coma=new []{":"};
+		string[] commaSeparator=new []{","};
+		string[] colonSeparator=new []{":"};
 		if(desc.Length>0)
 			desc+=" ";
 		bool foundcol=false;
 		foreach(DataTypes.Collections col in Data.collections)
 		{
-			string items=col.items;
 			// Set and brew item lists are comma separated; empty entries are dropped so ",," does
 			// not match an empty id.
-			string[] subItems=items.Split(delimeters_dot,System.StringSplitOptions.RemoveEmptyEntries);
+			string[] subItems=col.items.Split(commaSeparator,System.StringSplitOptions.RemoveEmptyEntries);
 			foreach(string i in subItems)
 			{
 				if(i==itemid)
@@ -136,8 +135,7 @@ public class Iteminfo : UIElement
 		bool foundpot=false;
 		foreach(DataTypes.Potions pot in Data.potions)
 		{
-			string items=pot.items;
-			string[] subItems=items.Split(delimeters_dot,System.StringSplitOptions.RemoveEmptyEntries);
+			string[] subItems=pot.items.Split(commaSeparator,System.StringSplitOptions.RemoveEmptyEntries);
 			foreach(string i in subItems)
 			{
 				if(i==itemid)
@@ -206,21 +204,19 @@ public class Iteminfo : UIElement
 		{
 			if(s.unlock>0)
 			{
-				string slots=s.loot;
-				string[] sceneSlots=slots.Split(delimeters_dot,System.StringSplitOptions.RemoveEmptyEntries);
-				foreach(string l2 in sceneSlots)
+				string[] sceneSlots=s.loot.Split(commaSeparator,System.StringSplitOptions.RemoveEmptyEntries);
+				foreach(string slotEntry in sceneSlots)
 				{
 					// Each loot slot is "id:..." and only the part before the colon is used; an
-					// empty slot string would leave l empty and fail on l[0].
-					string[] l=l2.Split(delimeters_coma,System.StringSplitOptions.RemoveEmptyEntries);
+					// empty slot string would leave slotParts empty and fail on slotParts[0].
+					string[] slotParts=slotEntry.Split(colonSeparator,System.StringSplitOptions.RemoveEmptyEntries);
 					bool lootFound=false;
 					foreach(DataTypes.Loots loot in Data.loots)
 					{
-						if(loot.id==l[0])
+						if(loot.id==slotParts[0])
 						{
 							lootFound=true;
-							string _items=loot.items;
-							string[] _subItems=_items.Split(delimeters_dot,System.StringSplitOptions.RemoveEmptyEntries);
+							string[] _subItems=loot.items.Split(commaSeparator,System.StringSplitOptions.RemoveEmptyEntries);
 							foreach(string i in _subItems)
 							{
 								// foundscenes keeps a scene from being listed twice when several
@@ -240,7 +236,7 @@ public class Iteminfo : UIElement
 						}
 					}
 					// A loot slot id that matches no loot table is treated as a direct item id.
-					if(!lootFound && itemid==l[0])
+					if(!lootFound && itemid==slotParts[0])
 					{
 						if(foundinthiswalkthrough)
 							desc+=", ";
@@ -272,24 +268,24 @@ public class Iteminfo : UIElement
 		if(replacedesc.Length>0)
 			desc=replacedesc;
 		if(replaceheader.Length>0)
-			_name.text=replaceheader;
+			nameText.text=replaceheader;
 		Text thisText=text.GetComponent<Text>();
 		thisText.text=desc;
-		Vector2 ss=list.GetComponent<RectTransform>().sizeDelta;
-		TextGenerationSettings settings=thisText.GetGenerationSettings(ss);
+		Vector2 size=list.GetComponent<RectTransform>().sizeDelta;
+		TextGenerationSettings settings=thisText.GetGenerationSettings(size);
 		// Preferred height is in screen pixels; scaling by 2048/pixelWidth converts it to the
 		// canvas units, e.g. 300 px on a 1024-wide screen gives 600.
-		ss.y=thisText.cachedTextGeneratorForLayout.GetPreferredHeight(thisText.text,settings)*2048/Camera.main.pixelWidth;
-		thisText.rectTransform.sizeDelta=ss;
+		size.y=thisText.cachedTextGeneratorForLayout.GetPreferredHeight(thisText.text,settings)*2048/Camera.main.pixelWidth;
+		thisText.rectTransform.sizeDelta=size;
 		// Pushes the text down by 1000 units on every Show, so the offset adds up across repeated
 		// calls.
 		text.transform.localPosition+=Vector3.down*1000;
 		watchad.gameObject.SetActive(false);
 
-		Texture2D t1=Resources.Load("items/"+itemid) as Texture2D;
-		if(t1)
+		Texture2D texture=Resources.Load("items/"+itemid) as Texture2D;
+		if(texture)
 		{
-			Sprite newSprite=Sprite.Create(t1, new Rect(0,0,t1.width,t1.height), new Vector2());
+			Sprite newSprite=Sprite.Create(texture, new Rect(0,0,texture.width,texture.height), new Vector2());
 			slot.GetComponent<Image>().sprite = newSprite;
 		}
 	}

@@ -77,11 +77,11 @@ public class Loot : MonoBehaviour {
 
     /// <summary>
     /// Skips the world-space hops by setting jumps to 4, so Update goes straight to the linear
-    /// screen flight from a to b.
+    /// screen flight between the two screen points.
     /// </summary>
-    public void MoveOnScreen(Vector3 a, Vector3 b, float scale = 1) {
-        start = a;
-        end = b;
+    public void MoveOnScreen(Vector3 from, Vector3 to, float scale = 1) {
+        start = from;
+        end = to;
         t = 0;
         jumps = 4;
         jumpTime = 0.5f;
@@ -133,17 +133,17 @@ public class Loot : MonoBehaviour {
                     jumpTime = 0.5f;
                     SpriteRenderer sr = gameObject.GetComponent<SpriteRenderer>();
                     sr.enabled = false;
-                    Vector3 sp = Camera.main.WorldToScreenPoint(gameObject.transform.position);
+                    Vector3 screenPos = Camera.main.WorldToScreenPoint(gameObject.transform.position);
                     Vector3 fromBounds = Camera.main.WorldToScreenPoint(sr.bounds.min);
                     Vector3 toBounds = Camera.main.WorldToScreenPoint(sr.bounds.max);
                     // Screen pixels per sprite pixel, so the UI image matches the sprite's size on
                     // screen.
-                    float heightCanvas = ((toBounds.y - fromBounds.y) / sr.sprite.rect.height);
-                    canvasObj.transform.position = sp;
+                    float pixelScale = ((toBounds.y - fromBounds.y) / sr.sprite.rect.height);
+                    canvasObj.transform.position = screenPos;
                     canvasObj.transform.GetComponent<Image>().sprite = sr.sprite;
                     RectTransform rt = canvasObj.GetComponent<RectTransform>();
-                    rt.sizeDelta = new Vector2(sr.sprite.rect.width * heightCanvas, sr.sprite.rect.height * heightCanvas);
-                    start = sp;
+                    rt.sizeDelta = new Vector2(sr.sprite.rect.width * pixelScale, sr.sprite.rect.height * pixelScale);
+                    start = screenPos;
                     end = target;
                     if (shadow != null) {
                         shadow.SetActive(false);

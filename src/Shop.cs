@@ -101,7 +101,7 @@ public class Shop : UIElement {
 		activeTab = id;
 		// Value passed as the store type for each tab index, e.g. tab 6 reads store entries of
 		// type 3.
-		int[] sizes = { 9, 5, 7, 8, 6, 4, 3 };
+		int[] tabStoreTypes = { 9, 5, 7, 8, 6, 4, 3 };
 		for (int q = 0; q < 7; q++) {
 			if (list[q] != null)
 				list[q].SetActive(false);
@@ -112,7 +112,7 @@ public class Shop : UIElement {
 		if (list[id] != null)
 			list[id].SetActive(true);
 		else {
-			StartCoroutine(PopulateList(id, sizes[id]));
+			StartCoroutine(PopulateList(id, tabStoreTypes[id]));
 		}
 		// Tab buttons show only in the plain browse view; a filter or a use override hides them
 		// all.
@@ -355,10 +355,10 @@ public class Shop : UIElement {
 						if (pricecrystals == 0) {
 							int pricecoins = item.count * item.coins - item.discount * item.coins;
 							slot.transform.Find("crystal").gameObject.SetActive(false);
-							Vector3 tv = buyfor.transform.localScale;
-							tv.x = tv.x * 0.85f;
-							tv.y = tv.y * 0.9f;
-							buyfor.transform.localScale = tv;
+							Vector3 buyforScale = buyfor.transform.localScale;
+							buyforScale.x = buyforScale.x * 0.85f;
+							buyforScale.y = buyforScale.y * 0.9f;
+							buyfor.transform.localScale = buyforScale;
 							buyfor.transform.position += Vector3.right * 10;
 							itemdescription.transform.localScale = itemdescription.transform.localScale * 0.9f;
 							itemdescription.GetComponent<Text>().lineSpacing = 0.7f;
@@ -392,7 +392,7 @@ public class Shop : UIElement {
 					// Type 3 is the chests tab; tapping the picture previews the chest's loot
 					// without granting it.
 					if (type == 3) {
-						Button q = itemimage.AddComponent<Button>();
+						Button previewButton = itemimage.AddComponent<Button>();
 						string chestId = item.id;
 						string chestLoot = string.Empty;
 						foreach (DataTypes.Items x in Data.items) {
@@ -401,7 +401,7 @@ public class Shop : UIElement {
 								break;
 							}
 						}
-						q.onClick.AddListener(() => {
+						previewButton.onClick.AddListener(() => {
 							List<int> countList = FillChestInfo(chestLoot, true);
 							Player.player.questSettings.quest = new DataTypes.Quests();
 							Player.player.questSettings.quest.find = chestId;
@@ -494,15 +494,15 @@ public class Shop : UIElement {
 	/// </summary>
 	List<int> FillChestInfo(string info, bool random = false) {
 		Player.player.StartEmptyQuest();
-		string[] parts = new string[] { "," };
-		string[] pars = new string[] { ":" };
+		string[] commaSeparator = new string[] { "," };
+		string[] colonSeparator = new string[] { ":" };
 		List<int> countList = new List<int>();
 		foreach (DataTypes.Loots l in Data.loots) {
 			if (l.id == info) {
-				string[] items = l.items.Split(parts, StringSplitOptions.RemoveEmptyEntries);
+				string[] items = l.items.Split(commaSeparator, StringSplitOptions.RemoveEmptyEntries);
 				foreach (string item in items) {
 					int count = 1;
-					string[] parameters = item.Split(pars, StringSplitOptions.RemoveEmptyEntries);
+					string[] parameters = item.Split(colonSeparator, StringSplitOptions.RemoveEmptyEntries);
 					if (parameters.Length == 2)
 						count = int.Parse(parameters[1]);
 					if (parameters[0] == "random" || parameters[0] == "potions" || parameters[0] == "collections") {
@@ -517,16 +517,16 @@ public class Shop : UIElement {
 							}
 							else if (parameters[0] == "potions") {
 								foreach (DataTypes.Potions r in Data.potions) {
-									string[] ittms = r.items.Split(parts, StringSplitOptions.RemoveEmptyEntries);
-									foreach (string c in ittms) {
+									string[] groupItems = r.items.Split(commaSeparator, StringSplitOptions.RemoveEmptyEntries);
+									foreach (string c in groupItems) {
 										allRandom.Add(c);
 									}
 								}
 							}
 							else if (parameters[0] == "collections") {
 								foreach (DataTypes.Collections r in Data.collections) {
-									string[] ittms = r.items.Split(parts, StringSplitOptions.RemoveEmptyEntries);
-									foreach (string c in ittms) {
+									string[] groupItems = r.items.Split(commaSeparator, StringSplitOptions.RemoveEmptyEntries);
+									foreach (string c in groupItems) {
 										allRandom.Add(c);
 									}
 								}
@@ -535,12 +535,12 @@ public class Shop : UIElement {
 							// items.
 							for (int q = 0; q < count; q++) {
 								if (allRandom.Count > 0) {
-									int w = UnityEngine.Random.Range(0, allRandom.Count);
+									int pick = UnityEngine.Random.Range(0, allRandom.Count);
 									countList.Add(1);
 									if (!random)
-										Player.player.AddItem(allRandom[w]);
-									Player.player.questSettings.questItems.Add(allRandom[w]);
-									allRandom.Remove(allRandom[w]);
+										Player.player.AddItem(allRandom[pick]);
+									Player.player.questSettings.questItems.Add(allRandom[pick]);
+									allRandom.Remove(allRandom[pick]);
 								}
 							}
 						}
@@ -600,10 +600,10 @@ public class Shop : UIElement {
 				return;
 			}
 			AudioManager.Sfx("build");
-			TalismanItem bb = new TalismanItem();
-			bb.id = item.id;
-			bb.time = DateTime.Now.ToBinary();
-			Player.player.talismans.Add(bb);
+			TalismanItem talisman = new TalismanItem();
+			talisman.id = item.id;
+			talisman.time = DateTime.Now.ToBinary();
+			Player.player.talismans.Add(talisman);
 			OK();
 			Player.player.AddAchievementProgress("talismans", 1);
 		}

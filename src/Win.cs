@@ -29,8 +29,8 @@ public class Win:UIElement
 		win=this;
 		win.gameObject.SetActive(false);
 
-		GameObject fx1=GameObject.Find("FX/win");
-		if(fx1)fx1.gameObject.SetActive(false);
+		GameObject winFx=GameObject.Find("FX/win");
+		if(winFx)winFx.gameObject.SetActive(false);
 
 		InitButton("winok",OK);
 		InitButton("winclose",OK);
