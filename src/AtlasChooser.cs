@@ -47,26 +47,26 @@ public class AtlasChooser : MonoBehaviour
     {
 
         bool highQuality = true;
-		bool allow_atlas = true;
+		bool allowAtlas = true;
 		// Tags containing "halloween" resolve to null unless that event is active.
 		if (tag.Contains("halloween")) {
 			if (!Player.player.EventActive ("halloween")) {
-				allow_atlas = false;
+				allowAtlas = false;
 			}
 		}
         string atlasName = "atlases/" + tag + (highQuality?string.Empty:"_1024");
-		SpriteAtlas ret = null;
-		if (allow_atlas) {
-			ret = Resources.Load<SpriteAtlas> (atlasName);
-			if (ret == null) {
+		SpriteAtlas atlas = null;
+		if (allowAtlas) {
+			atlas = Resources.Load<SpriteAtlas> (atlasName);
+			if (atlas == null) {
 				Debug.Log ("Atlas not found " + tag);
 				// The fallback to the full-size atlas only runs when the reduced "_1024" variant
 				// was requested.
 				if (!highQuality) {
 					Debug.Log ("Trying to load high quality version " + tag);
 					atlasName = "atlases/" + tag;
-					ret = Resources.Load<SpriteAtlas> (atlasName);
-					if (ret == null) {
+					atlas = Resources.Load<SpriteAtlas> (atlasName);
+					if (atlas == null) {
 						Debug.Log ("Atlas not found " + tag);
 					} else {
 						Debug.Log ("Loaded atlas " + atlasName);
@@ -80,7 +80,7 @@ public class AtlasChooser : MonoBehaviour
 			Debug.Log ("Skipping atlas " + tag);
 		}
 
-        callback(ret);
+        callback(atlas);
 
 
 

@@ -151,8 +151,7 @@ public class CardsInterface : UIElement {
 			// Minutes are the truncated quotient and seconds the truncated remainder, so 125.7
 			// shows "02:05".
 			timer.text = string.Format ("{0:D2}:{1:D2}", (int)(time / 60f), (int)time % 60);
-			var tc = 30;
-			if (blink || time < tc) {
+			if (blink || time < 30) {
 				// Alternates red and white every half second: 29.4 gives 58 (red), 29.6 gives 59
 				// (white). Blinking starts under 30 seconds or when blink is forced.
 				if ((int)(time * 2) % 2 == 0) {
@@ -191,8 +190,8 @@ public class CardsInterface : UIElement {
 	public void UpdateLabels(string text, int count, int defaultCount) {
 		// Fills as pairs are cleared: 2 of 8 left gives a scale of 0.75. defaultCount must not be
 		// zero.
-		float delta = 1f - (float)count / (float)defaultCount;
-		hoprogress.transform.localScale = new Vector3 (delta, 1.0f, 1.0f);
+		float progress = 1f - (float)count / defaultCount;
+		hoprogress.transform.localScale = new Vector3 (progress, 1.0f, 1.0f);
 		label.text = LocalizedString.Localize(text, false) + " " + count;
 	}
 
@@ -232,19 +231,19 @@ public class CardsInterface : UIElement {
 	#endregion
 
 	void Update () {
-		hotimer.SetActive( Player.player.mode == 2 );
+		hotimer.SetActive( Player.player.mode == QuestMode.time_limited );
 
 		// update boosters
-		bool update = false;
+		bool countsChanged = false;
 		// Tracks four booster counts against the stored ones so labels refresh when the items
 		// change elsewhere, such as after a shop purchase.
 		for (int i = 0; i < 4; i++) {
 			if (boosterCount [i] != Player.player.GetItemCount ("90000" + (i + 1))) {
 				boosterCount [i] = Player.player.GetItemCount ("90000" + (i + 1));
-				update = true;
+				countsChanged = true;
 			}
 		}
-		if (update) {
+		if (countsChanged) {
 			UpdateBoostersLabels ();
 		}
 	}

@@ -52,7 +52,7 @@ public class PanelListener : MonoBehaviour {
 			if (Player.player.TalismanActivated ("700007")) {
 				dt = dt * 70f / 100f;
 			}
-			if (Player.player.mode == 2) {
+			if (Player.player.mode == QuestMode.time_limited) {
 				Player.player.questSettings.time -= dt;
 			}
 
@@ -67,9 +67,9 @@ public class PanelListener : MonoBehaviour {
 			// Fires only on the frame time reaches zero, since timer holds the value from before
 			// this frame.
 			if (Player.player.questSettings.time <= 0 && timer > 0) {
-				var cnt = Player.player.GetItemCount ("900004");
+				var timeBoosters = Player.player.GetItemCount ("900004");
 				Player.player.questSettings.time = 0;
-				var desc = LocalizedString.Localize ("timeout", false) + " " + LocalizedString.Localize (cnt > 0 ? "timeoutusetime" : "timeoutgotoshop", false);
+				var desc = LocalizedString.Localize ("timeout", false) + " " + LocalizedString.Localize (timeBoosters > 0 ? "timeoutusetime" : "timeoutgotoshop", false);
 				panel.InitWindow ("gui_iteminfo", () => {
 					Iteminfo.wnd.Show ("900004", true, () => {
 						// use
@@ -84,7 +84,7 @@ public class PanelListener : MonoBehaviour {
 							});
 
 						});
-					}, "timeoutquit", cnt > 0 ? "timeoutuse" : "timeoutbuy", LocalizedString.Localize ("timeoutheader", false), desc);
+					}, "timeoutquit", timeBoosters > 0 ? "timeoutuse" : "timeoutbuy", LocalizedString.Localize ("timeoutheader", false), desc);
 
 				});
 			}
@@ -199,7 +199,7 @@ public class CardsScene : PanelListener {
 		bg2048.SetActive (false);
 		var bgobj = bg2048;
 		// Screens wider than 3:2 use the wider background.
-		if ((float)(Camera.main.pixelWidth) / (float)(Camera.main.pixelHeight) > 3f/2f) {
+		if ((float)Camera.main.pixelWidth / Camera.main.pixelHeight > 3f/2f) {
 			bgobj = bg2732;
 		}
 		bgobj.gameObject.SetActive (true);
@@ -239,33 +239,31 @@ public class CardsScene : PanelListener {
 
 		// One more pair for every 10 progress points, starting at 3 pairs, capped by the number of
 		// card images.
-		var currentLocation = 3 + Player.player.GetProgress(Player.player.questSettings.location) / 10;
-
-		var count = currentLocation;
+		var count = 3 + Player.player.GetProgress(Player.player.questSettings.location) / 10;
 		if (count > img.Count) {
 			count = img.Count;
 		}
 
-		var cnt = count * 2; // must be even
+		var cardCount = count * 2; // must be even
 		// ideal layouts: 2x3, 2x4, 2*5, 3*4,     2*7, x
 
 		int x = 1;
 		int y = 1;
-		if (cnt == 6) {
+		if (cardCount == 6) {
 			x = 3; y = 2;
-		} else if (cnt == 8) {
+		} else if (cardCount == 8) {
 			x = 4; y = 2;
-		} else if (cnt == 10) {
+		} else if (cardCount == 10) {
 			x = 5; y = 2;
-		} else if (cnt == 12) {
+		} else if (cardCount == 12) {
 			x = 4; y = 3;
-		} else if (cnt == 14) { // reduce count !
+		} else if (cardCount == 14) { // reduce count !
 			count = 7; x = 7; y = 2;
 		} else {
 			// Other counts use 4 rows with the column count rounded down, then the pair count is
 			// recomputed: 16 cards gives 4x4 and 8 pairs.
 			y = 4;
-			x = cnt / y;
+			x = cardCount / y;
 			count = x * y / 2;
 		}
 
@@ -276,22 +274,22 @@ public class CardsScene : PanelListener {
 			autoFlip = 1f;
 		}
 
-		float  cont_scale = 1.0f;
+		float  containerScale = 1.0f;
 		var  vMax = (bounds.max - bounds.min).x;
-		Vector3 aPos = new Vector3 (0f, 0f);
-		float leaderW = 2.5f;
-		var verMax = (bounds.max - bounds.min).y;
-		float leaderH = 3.5f;
+		Vector3 gridOrigin = new Vector3 (0f, 0f);
+		float columnSpacing = 2.5f;
+		var fieldHeight = (bounds.max - bounds.min).y;
+		float rowSpacing = 3.5f;
 		// Shrinks the grid so rows take at most 70 percent of the usable height.
-		if (leaderH * y > verMax * 0.7f) {
-			cont_scale *= (verMax * 0.7f) / (leaderH * y);
+		if (rowSpacing * y > fieldHeight * 0.7f) {
+			containerScale *= (fieldHeight * 0.7f) / (rowSpacing * y);
 		}
 
-		Vector3 leader = new Vector3(leaderW, 0);
-		Vector3 verleader = new Vector3(0, leaderH);
-		aPos -= leader * (x/2f - 0.5f);
-		aPos -= verleader * (y/2f - 0.5f);
-		var pos = aPos;
+		Vector3 columnStep = new Vector3(columnSpacing, 0);
+		Vector3 rowStep = new Vector3(0, rowSpacing);
+		gridOrigin -= columnStep * (x/2f - 0.5f);
+		gridOrigin -= rowStep * (y/2f - 0.5f);
+		var pos = gridOrigin;
 
 
 
@@ -302,19 +300,19 @@ public class CardsScene : PanelListener {
 		id *= 2; // id is in range of  [0..cards.Count]
 		for (var j = 0; j < y; j++) {
 			for (var i = 0; i < x; i++) {
-				AddCartAt (pos, id/2);
+				AddCardAt (pos, id/2);
 				id++;
 				if (id / 2 >= img.Count) {
 					id = 0;
 				}
-				pos += leader;
+				pos += columnStep;
 			}
-			pos.x = aPos.x;
-			pos += verleader;
+			pos.x = gridOrigin.x;
+			pos += rowStep;
 		}
 
 		// fit scaling
-		container.transform.localScale = new Vector3(cont_scale,cont_scale);
+		container.transform.localScale = new Vector3(containerScale,containerScale);
 
 		// random swap array elements
 		if (cards.Count > 0) {
@@ -323,9 +321,9 @@ public class CardsScene : PanelListener {
 			for (int i = 0; i < 100; i++) {
 		   	  var a = Random.Range (0, cards.Count);
 		  	  var b = Random.Range (0, cards.Count);
-			  Vector3 t = cards [a].obj.transform.position;
-			  CopyTransform (a, cards [b].obj.transform.position);
-			  CopyTransform (b, t);
+			  Vector3 positionA = cards [a].obj.transform.position;
+			  SetCardPosition (a, cards [b].obj.transform.position);
+			  SetCardPosition (b, positionA);
 			}
 		}
 
@@ -389,19 +387,19 @@ public class CardsScene : PanelListener {
 		}
 	}
 
-	private void CopyTransform(int cardId, Vector3 pos) {
-		cards[cardId].obj.transform.position = pos;
+	private void SetCardPosition(int cardIndex, Vector3 pos) {
+		cards[cardIndex].obj.transform.position = pos;
 	}
 
 	void UpdateCard(MagicCard card) {
-		float flipSpeed = Time.deltaTime * 4;
+		float flipStep = Time.deltaTime * 4;
 		if (card.flip && !card.removed) {
-			card.t += flipSpeed;
+			card.t += flipStep;
 			if (card.t > 1f) {
 				card.t = 1f;
 			}
 		} else {
-			card.t -= flipSpeed;
+			card.t -= flipStep;
 			if (card.t < 0f) {
 				card.t = 0f;
 			}
@@ -415,18 +413,18 @@ public class CardsScene : PanelListener {
 		// Only fully turned, removed cards move toward the origin, at 10 units a second, stopping
 		// within 0.1.
 		if (card.removed && val == 0f) {
-			Vector3 destPos = new Vector3 (0, 0, 0);
-			destPos -= card.obj.transform.position;
-			var mag = destPos.magnitude;
+			Vector3 moveStep = new Vector3 (0, 0, 0);
+			moveStep -= card.obj.transform.position;
+			var mag = moveStep.magnitude;
 			if (mag > 0.1f) {
-				destPos /= mag ;
+				moveStep /= mag ;
 				float dist = 10 * Time.deltaTime ;
 				if (dist > mag) {
 					dist = mag;
 				}
-				destPos *= dist;
+				moveStep *= dist;
 
-				card.obj.transform.position = card.obj.transform.position + destPos;
+				card.obj.transform.position = card.obj.transform.position + moveStep;
 			}
 		}
 
@@ -442,7 +440,7 @@ public class CardsScene : PanelListener {
 
 	}
 
-	private MagicCard AddCartAt(Vector3 pos, int id) {
+	private MagicCard AddCardAt(Vector3 pos, int id) {
 		// MAGIC CARD
 		var card = new MagicCard ();
 		card.id = id;
@@ -491,10 +489,10 @@ public class CardsScene : PanelListener {
 		foreach (var card in cards) {
 			card.flip = true;
 		}
-		// Every card is shown except both cards of one randomly chosen pair.
-		var r = UnityEngine.Random.RandomRange (0, cards.Count);
+		// Every card turns face down except both cards of one randomly chosen pair.
+		var shownCard = UnityEngine.Random.RandomRange (0, cards.Count);
 		foreach (var card in cards) {
-			if (card.id == cards [r].id) {
+			if (card.id == cards [shownCard].id) {
 				card.flip = false;
 			}
 		}

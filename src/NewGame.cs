@@ -55,8 +55,8 @@ public class NewGame : MonoBehaviour
     {
         // Text made only of spaces counts as empty and keeps the dialog open with focus on the
         // field. The untrimmed text goes to the callback.
-        string i = input.text.Replace(" ", string.Empty);;
-        if (fnc != null && i.Length > 0)
+        string nameWithoutSpaces = input.text.Replace(" ", string.Empty);
+        if (fnc != null && nameWithoutSpaces.Length > 0)
         {
             AudioManager.Sfx("btn");
             fnc(input.text);

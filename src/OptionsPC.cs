@@ -17,11 +17,11 @@ public class OptionsPC : UIElement
         gameObject.SetActive(false);
 
         transform.Find("close").GetComponent<Button>().onClick.AddListener(OK);
-        transform.Find("customcursor").GetComponent<Toggle>().onValueChanged.AddListener((bool c) =>
+        transform.Find("customcursor").GetComponent<Toggle>().onValueChanged.AddListener((bool isOn) =>
         {
             AudioManager.Sfx("btn");
             // Turning the toggle off restores the system cursor by passing null.
-            Cursor.SetCursor(c ? Settings.settings.cursor : null, Vector2.zero, CursorMode.Auto);
+            Cursor.SetCursor(isOn ? Settings.settings.cursor : null, Vector2.zero, CursorMode.Auto);
         });
         transform.Find("ok").GetComponent<Button>().onClick.AddListener(OK);
         if (callback != null)
@@ -56,9 +56,9 @@ public class OptionsPC : UIElement
             transform.Find("difficulty").GetComponent<Button>().onClick.AddListener(() =>
             {
                 AudioManager.Sfx("btn");
-                Difficulty.wnd.Show((int m) =>
+                Difficulty.wnd.Show((int mode) =>
                 {
-                    Player.player.mode = m;
+                    Player.player.mode = mode;
                 },Player.player.mode);
             });
         }
@@ -72,10 +72,10 @@ public class OptionsPC : UIElement
             // Listeners are removed first so setting isOn above does not fire a full-screen
             // change.
             transform.Find("fullscreen").GetComponent<Toggle>().onValueChanged.RemoveAllListeners();
-            transform.Find("fullscreen").GetComponent<Toggle>().onValueChanged.AddListener((bool c) =>
+            transform.Find("fullscreen").GetComponent<Toggle>().onValueChanged.AddListener((bool isOn) =>
             {
                 AudioManager.Sfx("btn");
-                Settings.SetFullScreenMode(c);
+                Settings.SetFullScreenMode(isOn);
             });
         }
     }

@@ -8,7 +8,7 @@ public class RandomFader : MonoBehaviour {
     private SpriteRenderer sr;
     private float t = 0;
     private float maxt = 0;
-    private float defaultOpacity = 0;
+    private float startOpacity = 0;
     private float targetOpacity = 0;
     public float speed = 0.3f;
     public float maxOpacity =0.9f;
@@ -17,10 +17,10 @@ public class RandomFader : MonoBehaviour {
         t = Random.Range(0.5f, 2f);
         maxt = t;
         targetOpacity = 1;
-        defaultOpacity = 1;
+        startOpacity = 1;
         if (sr != null)
         {
-            defaultOpacity = maxOpacity;
+            startOpacity = maxOpacity;
             targetOpacity = maxOpacity;
             Color col = sr.color;
             col.a = maxOpacity;
@@ -33,9 +33,9 @@ public class RandomFader : MonoBehaviour {
         if (t > 0)
         {
             Color col = sr.color;
-            // Linear blend: at t = maxt the alpha is defaultOpacity, and as t reaches 0 it becomes
+            // Linear blend: at t = maxt the alpha is startOpacity, and as t reaches 0 it becomes
             // targetOpacity.
-            col.a = (targetOpacity - defaultOpacity) * (1f-t/maxt) + defaultOpacity;
+            col.a = (targetOpacity - startOpacity) * (1f-t/maxt) + startOpacity;
             sr.color = col;
             t -= Time.deltaTime * speed;
             if (t <= 0)
@@ -44,7 +44,7 @@ public class RandomFader : MonoBehaviour {
                 maxt = t;
                 targetOpacity = Random.Range(0.1f, maxOpacity);
                 // The next fade starts from the alpha just reached, so there is no jump.
-                defaultOpacity = col.a;
+                startOpacity = col.a;
             }
         }
 	}

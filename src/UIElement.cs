@@ -68,10 +68,10 @@ public class UIElement:MonoBehaviour
 
 			// Reapplying the prefab position as local position keeps its authored offset under the
 			// canvas.
-			var scale=newWindow.instance.transform.position;
+			var prefabPosition=newWindow.instance.transform.position;
 
 			newWindow.instance.transform.SetParent(GameObject.Find(canvas).transform);
-			newWindow.instance.transform.localPosition=scale;
+			newWindow.instance.transform.localPosition=prefabPosition;
 
 			newWindow.name=name;
 			windows.Add(newWindow);
@@ -142,10 +142,10 @@ public class UIElement:MonoBehaviour
 		if(!horizontal)
 		{
 			// For example, dy=300 on a 1024 px width at scale 1 gives a step of 150.
-			float yStep = dy*(int)Camera.main.pixelWidth / (2048.0f) * transform.localScale.y;
+			float yStep = dy*Camera.main.pixelWidth / (2048.0f) * transform.localScale.y;
 			if(disableScale)yStep = dy * transform.localScale.y;
 
-			float yContentMax=panel.transform.Find("viewport").position.y;
+			float viewportY=panel.transform.Find("viewport").position.y;
 
 			GameObject contentObject = panel.transform.Find("viewport/content").gameObject;
 		
@@ -153,12 +153,12 @@ public class UIElement:MonoBehaviour
 		
 			Vector3 npos=pos;
 			// The cast truncates toward zero, so only a positive fraction over 0.5 rounds up.
-			int step=(int)((npos.y-yContentMax)/yStep);
-			float modulo=(npos.y-yContentMax)/yStep-step;
+			int step=(int)((npos.y-viewportY)/yStep);
+			float modulo=(npos.y-viewportY)/yStep-step;
 		
 			if(modulo>0.5f)step+=1;
 
-			npos.y=yStep*step+yContentMax;
+			npos.y=yStep*step+viewportY;
 
 			if(pos.y>npos.y)
 			{
@@ -178,22 +178,22 @@ public class UIElement:MonoBehaviour
 		else
 		{
 			// The step is whole units, so dy=300 at 1000 px gives 146.
-			int yStep = (int)(dy*(int)Camera.main.pixelWidth / (2048.0f) * transform.localScale.x);
+			int xStep = (int)(dy*Camera.main.pixelWidth / (2048.0f) * transform.localScale.x);
 
-			float yContentMax=panel.transform.Find("viewport").position.x;
+			float viewportX=panel.transform.Find("viewport").position.x;
 
 			GameObject contentObject = panel.transform.Find("viewport/content").gameObject;
 		
 			Vector3 pos=contentObject.transform.position;
 		
 			Vector3 npos=pos;
-			int step=(int)((npos.x-yContentMax)/yStep);
-			float modulo=(npos.x-yContentMax)/yStep-step;
+			int step=(int)((npos.x-viewportX)/xStep);
+			float modulo=(npos.x-viewportX)/xStep-step;
 		
 			// Only a negative fraction below -0.5 rounds outward.
 			if(modulo<-0.5f)step-=1;
 
-			npos.x=yStep*step+yContentMax;
+			npos.x=xStep*step+viewportX;
 
 			if(pos.x>npos.x)
 			{
@@ -215,20 +215,20 @@ public class UIElement:MonoBehaviour
 	}
 	public void FitUI(float extraScale=1)
 	{
-		float sw=(float)Camera.main.pixelWidth;
-		float sh=(float)Camera.main.pixelHeight;
+		float sw=Camera.main.pixelWidth;
+		float sh=Camera.main.pixelHeight;
 
-		float real_aspect=(float)(sw / sh);
+		float real_aspect=sw / sh;
 		float aspect=1024f/768f;
 
-		float scale=1536f/(float)Camera.main.pixelHeight;
+		float scale=1536f/Camera.main.pixelHeight;
 
 
 		float uiScale=extraScale;
 		this.transform.localScale=new Vector3(uiScale,uiScale,uiScale);
 
 		// Centres the scaled UI: 1000 px at 0.95 shifts x by 25. y is then pinned to 0.
-		Vector3 pos=this.transform.position+new Vector3((float)(Camera.main.pixelWidth*(1f-uiScale)/2f),(float)(Camera.main.pixelHeight/scale)  ,0f);
+		Vector3 pos=this.transform.position+new Vector3(Camera.main.pixelWidth*(1f-uiScale)/2f,Camera.main.pixelHeight/scale  ,0f);
 		pos.y=0f;
 		this.transform.position=pos;
 		
