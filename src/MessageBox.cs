@@ -36,10 +36,10 @@ public class MessageBox : UIElement
 
     /// <summary>
     /// Slides the box in from above. An empty button2 shows only the centred button; otherwise OK
-    /// and cancel show. Each button gets OK first, then its own callback, and isLeft also runs from
+    /// and cancel show. Each button gets OK first, then its own callback, and onCancel also runs from
     /// the close button.
     /// </summary>
-    public void Show(string header, string text, string button1 = "msgboxok", string button2 = "", UnityEngine.Events.UnityAction isRight = null, UnityEngine.Events.UnityAction isLeft = null, bool theCanClose = true)
+    public void Show(string header, string text, string button1 = "msgboxok", string button2 = "", UnityEngine.Events.UnityAction onOk = null, UnityEngine.Events.UnityAction onCancel = null, bool theCanClose = true)
     {
         AudioManager.Sfx("popup");
 
@@ -48,7 +48,7 @@ public class MessageBox : UIElement
         // Listeners are cleared on every Show so callbacks from earlier calls do not pile up.
         btnclose.GetComponent<Button>().onClick.RemoveAllListeners();
         btnclose.GetComponent<Button>().onClick.AddListener(OK);
-        if (isLeft != null) btnclose.GetComponent<Button>().onClick.AddListener(isLeft);
+        if (onCancel != null) btnclose.GetComponent<Button>().onClick.AddListener(onCancel);
 
         transform.position = topPosition;
         t = 0;
@@ -68,7 +68,7 @@ public class MessageBox : UIElement
             btnokcenter.SetActive(true);
             btnokcenter.GetComponent<Button>().onClick.RemoveAllListeners();
             btnokcenter.GetComponent<Button>().onClick.AddListener(OK);
-            if (isRight != null) btnokcenter.GetComponent<Button>().onClick.AddListener(isRight);
+            if (onOk != null) btnokcenter.GetComponent<Button>().onClick.AddListener(onOk);
             btnok.SetActive(false);
             btncancel.SetActive(false);
         }
@@ -79,10 +79,10 @@ public class MessageBox : UIElement
             btncancel.SetActive(true);
             btnok.GetComponent<Button>().onClick.RemoveAllListeners();
             btnok.GetComponent<Button>().onClick.AddListener(OK);
-            if (isRight != null) btnok.GetComponent<Button>().onClick.AddListener(isRight);
+            if (onOk != null) btnok.GetComponent<Button>().onClick.AddListener(onOk);
             btncancel.GetComponent<Button>().onClick.RemoveAllListeners();
             btncancel.GetComponent<Button>().onClick.AddListener(OK);
-            if (isLeft != null) btncancel.GetComponent<Button>().onClick.AddListener(isLeft);
+            if (onCancel != null) btncancel.GetComponent<Button>().onClick.AddListener(onCancel);
         }
     }
     /// <summary>

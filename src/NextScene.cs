@@ -194,12 +194,12 @@ public class NextScene : MonoBehaviour
                         Player.player.pause = true;
                         Player.player.needUpdate = true;
                         Player.player.Save();
-                        MessageBox.wnd.Show("wrongversionheader", "wrongversion", "wrongversionbtn", string.Empty, isRight :()=>
+                        MessageBox.wnd.Show("wrongversionheader", "wrongversion", "wrongversionbtn", string.Empty, onOk :()=>
                         {
                             updateShown = true;
                             Player.player.pause = false;
                             StartLoading();
-                        }, isLeft: () =>
+                        }, onCancel: () =>
                         {
                             updateShown = true;
                             Player.player.pause = false;
@@ -250,10 +250,10 @@ public class NextScene : MonoBehaviour
                     Button quit = menu.transform.Find("quit").GetComponent<Button>();
                     quit.onClick.AddListener(() =>
                     {
-                        MessageBox.wnd.Show("quitheader", "quittext", "msgboxyes", "msgboxno",isRight: () =>
+                        MessageBox.wnd.Show("quitheader", "quittext", "msgboxyes", "msgboxno",onOk: () =>
                         {
                             Application.Quit();
-                        }, isLeft: null);
+                        }, onCancel: null);
                     });
                     Button profiles = menu.transform.Find("profiles").GetComponent<Button>();
                     profiles.onClick.AddListener(() =>

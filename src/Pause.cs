@@ -94,7 +94,7 @@ public class Pause : UIElement
         // window is ready.
         panel.InitWindow("gui_messagebox", () =>
         {
-            MessageBox.wnd.Show("areyousure", "exittomap", "msgboxok", "msgboxcancel", isRight: () =>
+            MessageBox.wnd.Show("areyousure", "exittomap", "msgboxok", "msgboxcancel", onOk: () =>
             {
                 show = false;
                 if (fnc != null)

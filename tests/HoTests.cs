@@ -62,9 +62,9 @@ namespace Tests
             game.Run(IntoLocation3.Append("show Canvas/gui_hopanel").ToArray());
             var labels = Labels(game.Shown(0));
             Assert.Equal(3, labels.Count);
-            static string Letters(string text) => string.Join(" ", text.Split(' ').Select(w => new string(w.OrderBy(c => c).ToArray())));
+            static string SortedLetters(string text) => string.Join(" ", text.Split(' ').Select(w => new string(w.OrderBy(c => c).ToArray())));
             foreach (var label in labels)
-                Assert.Contains(Objects("3"), r => Letters(r.en) == Letters(label));
+                Assert.Contains(Objects("3"), r => SortedLetters(r.en) == SortedLetters(label));
 
             Saves.Write(game, p => { Saves.Seasoned(p); p.AddProgress("3", 15); });
             game.Run(IntoLocation3.Append("show Canvas/gui_hopanel").ToArray());

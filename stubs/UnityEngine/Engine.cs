@@ -338,7 +338,7 @@ namespace UnityEngine
             if (original is GameObject go) return CloneTree(go, out _);
             if (original is Component c)
             {
-                var clone = CloneTree(c.gameObject, out var map);
+                CloneTree(c.gameObject, out var map);
                 return map[c];
             }
             return original;
